@@ -1,0 +1,293 @@
+#region Using directives
+
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+#endregion
+
+namespace XGWinFormControlLib
+{
+    // IndicatorButton is a button with a light indicator
+    public class XGIndicatorButton : XUColorButton
+    {
+        /// <summary>
+        /// The numeric values matter: getColor returns and setColor accepts the underlying ints 0
+        /// to 3 (Red, Green, Blue, Orange), so reordering the members changes what those integers
+        /// mean.
+        /// </summary>
+        public enum _LightColor
+        {
+            Red,
+            Green,
+            Blue,
+            Orange
+        }
+
+        private _LightColor lightColor;
+        private bool lightState;
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Each lamp colour has an on and an off set: a border, two body colours for the lower half
+        /// and two shade colours for the upper half. Shade A is white in every set.
+        /// </summary>
+        Color RedOnBorderColor = Color.FromArgb(252, 141, 141);
+        Color RedOnColorA = Color.FromArgb(246, 110, 120);
+        Color RedOnColorB = Color.FromArgb(255, 0, 0);
+        Color RedOnShadeColorA = Color.FromArgb(255, 255, 255);
+        Color RedOnShadeColorB = Color.FromArgb(252, 147, 147);
+        Color RedOffBorderColor = Color.FromArgb(194, 31, 2);
+        Color RedOffColorA = Color.FromArgb(232, 27, 34);
+        Color RedOffColorB = Color.FromArgb(178, 25, 30);
+        Color RedOffShadeColorA = Color.FromArgb(255, 255, 255);
+        Color RedOffShadeColorB = Color.FromArgb(213, 26, 32);
+
+        Color GreenOnBorderColor = Color.FromArgb(139, 255, 135);
+        Color GreenOnColorA = Color.FromArgb(204, 255, 204);
+        Color GreenOnColorB = Color.FromArgb(0, 255, 0);
+        Color GreenOnShadeColorA = Color.FromArgb(255, 255, 255);
+        Color GreenOnShadeColorB = Color.FromArgb(135, 255, 135);
+        Color GreenOffBorderColor = Color.FromArgb(0, 102, 51);
+        Color GreenOffColorA = Color.FromArgb(26, 172, 72);
+        Color GreenOffColorB = Color.FromArgb(0, 127, 64);
+        Color GreenOffShadeColorA = Color.FromArgb(255, 255, 255);
+        Color GreenOffShadeColorB = Color.FromArgb(16, 154, 69);
+
+        Color OrangeOnBorderColor = Color.FromArgb(255, 197, 143);
+        Color OrangeOnColorA = Color.FromArgb(255, 232, 168);
+        Color OrangeOnColorB = Color.FromArgb(255, 102, 0);
+        Color OrangeOnShadeColorA = Color.FromArgb(255, 255, 255);
+        Color OrangeOnShadeColorB = Color.FromArgb(249, 185, 109);
+        Color OrangeOffBorderColor = Color.FromArgb(242, 129, 0);
+        Color OrangeOffColorA = Color.FromArgb(255, 163, 15);
+        Color OrangeOffColorB = Color.FromArgb(255, 102, 0);
+        Color OrangeOffShadeColorA = Color.FromArgb(255, 255, 255);
+        Color OrangeOffShadeColorB = Color.FromArgb(255, 140, 10);
+
+        Color BlueOnBorderColor = Color.FromArgb(90, 133, 250);
+        Color BlueOnColorA = Color.FromArgb(218, 250, 255);
+        Color BlueOnColorB = Color.FromArgb(0, 0, 255);
+        Color BlueOnShadeColorA = Color.FromArgb(255, 255, 255);
+        Color BlueOnShadeColorB = Color.FromArgb(90, 133, 250);
+        Color BlueOffBorderColor = Color.FromArgb(0, 40, 150);
+        Color BlueOffColorA = Color.FromArgb(26, 89, 172);
+        Color BlueOffColorB = Color.FromArgb(0, 21, 127);
+        Color BlueOffShadeColorA = Color.FromArgb(255, 255, 255);
+        Color BlueOffShadeColorB = Color.FromArgb(0, 40, 150);
+
+        public XGIndicatorButton()
+        {
+            InitializeComponent();
+            // The lamp colours are drawn only while the control is disabled. When enabled, OnPaint
+            // always uses the blue "on" set, whatever theColor and isLightOn hold.
+            Enabled = false;
+            theColor = _LightColor.Green;
+        }
+
+        [Description("Color"), Category("Indicator Light")]
+        public _LightColor theColor
+        {
+            get
+            {
+                return lightColor;
+            }
+            set
+            {
+                lightColor = value;
+                Invalidate();
+            }
+        }
+
+        [Description("State"), Category("Indicator Light")]
+        public bool isLightOn
+        {
+            get
+            {
+                return lightState;
+            }
+            set
+            {
+                lightState = value;
+                Invalidate();
+            }
+        }
+
+        public int getColor()
+        {
+            return (int)lightColor;
+        }
+
+        /// <summary>
+        /// Values outside 0 to 3 are ignored. Unlike the theColor setter, this does not call
+        /// Invalidate, so the change appears only at the next repaint.
+        /// </summary>
+        public void setColor(int color)
+        {
+            if (color >= 0 && color <= 3)
+            {
+                lightColor = (_LightColor)color;
+            }
+        }
+
+        public bool getState()
+        {
+            if (lightState == true)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Does not call Invalidate, unlike isLightOn, so the lamp keeps its old look until
+        /// something else repaints it.
+        /// </summary>
+        public void setState(bool state)
+        {
+            lightState = state;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            int w = ClientRectangle.Width;
+            int h = ClientRectangle.Height;
+            int mn = w > h ? h : w;
+            int shadowSpace = mn / 28;
+            if (shadowSpace < 1)
+                shadowSpace = 1;
+
+            // The smoothing quality affects the edges of the button
+            switch (_SmoothingQuality)
+            {
+                case SmoothingQualities.None:
+                    e.Graphics.SmoothingMode = SmoothingMode.Default; break;
+                case SmoothingQualities.HighSpeed:
+                    e.Graphics.SmoothingMode = SmoothingMode.HighSpeed; break;
+                case SmoothingQualities.AntiAlias:
+                    e.Graphics.SmoothingMode = SmoothingMode.AntiAlias; break;
+                case SmoothingQualities.HighQuality:
+                    e.Graphics.SmoothingMode = SmoothingMode.HighQuality; break;
+            }
+
+            GraphicsPath ROP = new GraphicsPath();
+            GraphicsPath ROPShadow = new GraphicsPath();
+
+            // Button text location
+            SizeF sizef = e.Graphics.MeasureString(_Text, Font);
+            // Center text
+            int tx = (Size.Width / 2) - (int)(sizef.Width / 2);
+            int ty = (Size.Height / 2) - (int)(sizef.Height / 2);
+
+            // Outer button rectangle points
+            Rectangle ROPRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
+            GraphicsPath GradientPath = GetRoundCornerRect(ROPRect, RectCornerRoundness);
+            GraphicsPath GradientPathTop = GetRoundCornerRectTop(ROPRect, RectCornerRoundness);
+            GraphicsPath GradientPathBottom = GetRoundCornerRectBottom(ROPRect, RectCornerRoundness);
+
+            int mainWidth = ClientRectangle.Width;
+            // Nothing is painted when the client area has no width.
+            if (mainWidth == 0)
+                return;
+
+            Rectangle ShadowA = new Rectangle(-2, 0, mainWidth + 4, Height / 2);
+            Rectangle ShadowB = new Rectangle(-2, Height / 2, mainWidth + 4, Height / 2);
+
+
+
+            if (Enabled == true)
+            {
+                LinearGradientBrush LGBSb1_0 = new LinearGradientBrush(new Point(0, 0), new Point(0, Height / 2), BlueOnShadeColorA, BlueOnShadeColorB);
+                e.Graphics.FillPath(LGBSb1_0, GradientPathTop);
+                LGBSb1_0.Dispose();
+                // The lower gradient starts 2 pixels above the midline so it overlaps the upper
+                // half and leaves no gap. It runs from colour B at the middle to colour A at the
+                // bottom.
+                LinearGradientBrush LGBSb1_1 = new LinearGradientBrush(new Point(0, Height / 2 - 2), new Point(0, Height), BlueOnColorB, BlueOnColorA);
+                e.Graphics.FillPath(LGBSb1_1, GradientPathBottom);
+                LGBSb1_1.Dispose();
+
+                Pen ROPPen = new Pen(BlueOnBorderColor, 1);
+                e.Graphics.DrawPath(ROPPen, GradientPath);
+
+                // The enabled text is offset one pixel right and down compared with the disabled
+                // branch.
+                e.Graphics.DrawString(_Text, Font, new SolidBrush(ForeColor), tx + 1, ty + 1);
+            }
+            else
+            {
+                Color c1, c2, c3, c4, c5;
+                // Orange is the final else branch, so any colour value other than Red, Green or
+                // Blue paints orange.
+                if (lightState == true)
+                {
+                    if (lightColor == _LightColor.Red)
+                    {
+                        c1 = RedOnColorA; c2 = RedOnColorB; c3 = RedOnShadeColorA; c4 = RedOnShadeColorB; c5 = RedOnBorderColor;
+                    }
+                    else if (lightColor == _LightColor.Green)
+                    {
+                        c1 = GreenOnColorA; c2 = GreenOnColorB; c3 = GreenOnShadeColorA; c4 = GreenOnShadeColorB; c5 = GreenOnBorderColor;
+                    }
+                    else if (lightColor == _LightColor.Blue)
+                    {
+                        c1 = BlueOnColorA; c2 = BlueOnColorB; c3 = BlueOnShadeColorA; c4 = BlueOnShadeColorB; c5 = BlueOnBorderColor;
+                    }
+                    else
+                    {
+                        c1 = OrangeOnColorA; c2 = OrangeOnColorB; c3 = OrangeOnShadeColorA; c4 = OrangeOnShadeColorB; c5 = OrangeOnBorderColor;
+                    }
+                }
+                else
+                {
+                    if (lightColor == _LightColor.Red)
+                    {
+                        c1 = RedOffColorA; c2 = RedOffColorB; c3 = RedOffShadeColorA; c4 = RedOffShadeColorB; c5 = RedOffBorderColor;
+                    }
+                    else if (lightColor == _LightColor.Green)
+                    {
+                        c1 = GreenOffColorA; c2 = GreenOffColorB; c3 = GreenOffShadeColorA; c4 = GreenOffShadeColorB; c5 = GreenOffBorderColor;
+                    }
+                    else if (lightColor == _LightColor.Blue)
+                    {
+                        c1 = BlueOffColorA; c2 = BlueOffColorB; c3 = BlueOffShadeColorA; c4 = BlueOffShadeColorB; c5 = BlueOffBorderColor;
+                    }
+                    else
+                    {
+                        c1 = OrangeOffColorA; c2 = OrangeOffColorB; c3 = OrangeOffShadeColorA; c4 = OrangeOffShadeColorB; c5 = OrangeOffBorderColor;
+                    }
+                }
+
+                // Same two-band layout as the enabled branch: shade A to shade B across the top
+                // half, then body B to body A below.
+                LinearGradientBrush LGBSb1_0 = new LinearGradientBrush(new Point(0, 0), new Point(0, Height / 2), c3, c4);
+                e.Graphics.FillPath(LGBSb1_0, GradientPathTop);
+                LGBSb1_0.Dispose();
+                LinearGradientBrush LGBSb1_1 = new LinearGradientBrush(new Point(0, Height / 2 - 2), new Point(0, Height), c2, c1);
+                e.Graphics.FillPath(LGBSb1_1, GradientPathBottom);
+                LGBSb1_1.Dispose();
+
+                Pen ROPPen = new Pen(c5, 1);
+                e.Graphics.DrawPath(ROPPen, GradientPath);
+
+                e.Graphics.DrawString(_Text, Font, new SolidBrush(ForeColor), tx, ty);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        }
+    }
+}
