@@ -109,6 +109,8 @@ namespace AlteTro
                 // Set before close so the receive loop stops after its current pass.
                 stopReceive = true;
                 lormevexWinsock4159.close();
+                // The closed socket is dropped, so the next Connect builds a new one.
+                lormevexWinsock4159 = null;
             }
         }
     }

@@ -7,13 +7,14 @@ using System.Threading;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using XGWinFormControlLib;
 
 namespace AlteTro
 {
     /// <summary>
     /// A sockets class used for connecting to the Lormevex Info 7 Kernel 
     /// </summary>
-    class LormevexWinSocket
+    public class LormevexWinSocket
     {
         #region variables
         /// <summary>
@@ -42,7 +43,7 @@ namespace AlteTro
         /// <summary>
         /// Event handler variable for OnDataReceived.
         /// </summary>
-        private DataReceivedEventHandler onDataReceived;
+        private DataRecievedEventHandler onDataReceived;
 
         /// <summary>
         /// Event handler variable for OnDataSent. 
@@ -59,34 +60,34 @@ namespace AlteTro
         [DisplayName("OnDataRecieved")]
         [Description("The event that occurs when data is" +
             " recieved from the embedded system")]
-        public event DataReceivedEventHandler OnDataRecieved
+        public event DataRecievedEventHandler OnDataRecieved
         {
             add
             {
-                DataReceivedEventHandler old_Data_Received;
+                DataRecievedEventHandler old_Data_Received;
                 do
                 {
                     old_Data_Received = onDataReceived;
                 }
                 // Lock-free add: retry until no other thread replaced the delegate between the
                 // read and the swap, so a concurrent subscribe is never lost.
-                while (Interlocked.CompareExchange<DataReceivedEventHandler>(
+                while (Interlocked.CompareExchange<DataRecievedEventHandler>(
                     ref onDataReceived,
-                    (DataReceivedEventHandler)Delegate.Combine(
+                    (DataRecievedEventHandler)Delegate.Combine(
                     old_Data_Received, value), old_Data_Received) != old_Data_Received);
             }
             remove
             {
-                DataReceivedEventHandler old_Data_Received;
+                DataRecievedEventHandler old_Data_Received;
                 do
                 {
                     old_Data_Received = onDataReceived;
                 }
                 // Same retry loop as add; Delegate.Remove returns null once the last handler is
                 // gone, which the null check before raising relies on.
-                while (Interlocked.CompareExchange<DataReceivedEventHandler>(
+                while (Interlocked.CompareExchange<DataRecievedEventHandler>(
                     ref onDataReceived,
-                    (DataReceivedEventHandler)Delegate.Remove(
+                    (DataRecievedEventHandler)Delegate.Remove(
                         old_Data_Received, value), old_Data_Received) != old_Data_Received);
             }
         }
@@ -333,6 +334,10 @@ namespace AlteTro
 
             if (bytesRecieved > 0)
             {
+                if (onDataReceived != null)
+                {
+                    this.onDataReceived(this, new DataRecievedEventArgs(recvBytes));
+                }
                 // The whole buffer is decoded; bytesRecieved equals its length here because
                 // Receive was asked for exactly the queued bytes.
                 data = ascii.GetString(recvBytes);

@@ -1,3 +1,5 @@
+using static AlteTro.LormevexWinSocket;
+
 namespace XGWinFormControlLib {
     
     

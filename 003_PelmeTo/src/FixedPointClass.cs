@@ -94,14 +94,14 @@ namespace PelmeTo
        public static FixedPoint operator * (FixedPoint lhs, FixedPoint rhs)
        {
            FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(lhs.number * rhs.number);
+           tmpfoo.setNumber((int)(((long)lhs.number * rhs.number) >> (int)q12));
            return tmpfoo;
        }
 
        public static FixedPoint operator / (FixedPoint lhs, FixedPoint rhs)
        {
             FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(lhs.number / rhs.number);
+           tmpfoo.setNumber((int)(((long)lhs.number << (int)q12) / rhs.number));
            return tmpfoo;
 
        }
@@ -232,9 +232,9 @@ namespace PelmeTo
        public FixedPoint sqrt()
        { 
             FixedPoint tmpfoo = new FixedPoint();
-           UInt64 aa = (UInt64) number;
+           UInt32 aa = (UInt32) number;
            UInt64 foo = 0, bar = 0, barbar = 0;
-           for (int i = 0; i < 16; i++) 
+           for (int i = 0; i < 16 + (int)q12 / 2; i++) 
            {
 				foo <<= 1;
 				bar = (bar << 2) + (aa>>30);
