@@ -72,7 +72,7 @@ namespace ControlLibrary.Tests
                         Assert.Equal(" QUIT\r\n", ReadLine(stream));
                     }
                     // The receive loop ends within one 50 ms pass.
-                    PumpUntil(() => false, 300);
+                    PumpUntil(() => false, 500);
                     accept = peer.AcceptTcpClientAsync();
                     ((Button)find("ButtonConnect")).PerformClick();
                     Assert.True(accept.Wait(5000));
