@@ -86,30 +86,33 @@ namespace ControlLibrary.Tests
             }
         }
         [Fact]
-        public void SocketRefusesMalformedAddressesAndHandsOnReceivedBytes()
+        public void SocketRefusesMalformedAddressesHandsOnReceivedBytesAndSeesTheServerClose()
         {
             LormevexWinSocket socket = new LormevexWinSocket();
             Assert.False(socket.connect("127.0.0.1"));
             Assert.False(socket.connect("127.000.000.0011"));
             Assert.False(socket.connect("1270.000.00.001"));
+            Assert.False(socket.connect("127.000.000.abc"));
 
-            TcpListener peer = new TcpListener(IPAddress.Loopback, 4159);
+            // A leading zero is decimal: 010 is host 10, not 8.
+            TcpListener peer = new TcpListener(IPAddress.Parse("127.0.0.10"), 4159);
             peer.Start();
             try
             {
                 Task<TcpClient> accept = peer.AcceptTcpClientAsync();
-                Assert.True(socket.connect("127.000.000.001"));
+                Assert.True(socket.connect("127.000.000.010"));
                 Assert.True(accept.Wait(5000));
+                string data = null;
                 using (TcpClient kernel = accept.Result)
                 {
                     byte[] received = null;
                     socket.OnDataRecieved += (sender, args) => received = args.data;
                     kernel.GetStream().Write(new byte[] { 65, 66, 67 }, 0, 3);
-                    string data = null;
                     Assert.True(PumpUntil(() => socket.read(ref data) && data != null));
                     Assert.Equal("ABC", data);
                     Assert.Equal(new byte[] { 65, 66, 67 }, received);
                 }
+                Assert.True(PumpUntil(() => socket.read(ref data) == false));
                 socket.quickShutDown();
             }
             finally

@@ -85,20 +85,21 @@ namespace ControlLibrary.Tests
             list.Columns.Add("name");
             list.Columns.Add("size");
             list.Items.Add(new ListViewItem(new[] { "a", "2" }));
-            list.Items.Add(new ListViewItem(new[] { "b", "3" }));
+            list.Items.Add(new ListViewItem(new[] { "B", "3" }));
             list.Items.Add(new ListViewItem(new[] { "c", "1" }));
             Func<string> order = () => string.Concat(list.Items.Cast<ListViewItem>().Select(item => item.Text));
 
             Raise(list, "OnColumnClick", new ColumnClickEventArgs(1));
-            Assert.Equal("abc", order());
+            Assert.Equal("aBc", order());
 
             list.columnSortOrder = SortOrder.Ascending;
             Raise(list, "OnColumnClick", new ColumnClickEventArgs(1));
-            Assert.Equal("cab", order());
+            Assert.Equal("caB", order());
             Raise(list, "OnColumnClick", new ColumnClickEventArgs(1));
-            Assert.Equal("bac", order());
+            Assert.Equal("Bac", order());
+            // Descending text is the reverse of ascending, whatever the letters' case.
             Raise(list, "OnColumnClick", new ColumnClickEventArgs(0));
-            Assert.Equal("cba", order());
+            Assert.Equal("cBa", order());
         }
 
         [Fact]
@@ -134,6 +135,16 @@ namespace ControlLibrary.Tests
                 button.Type = type;
                 Assert.Equal(button.ForeColor.ToArgb(), Draw(button).GetPixel(72 + (type == XUColorButton.SpecialButtonTypes.Pause ? 7 : 0), 30).ToArgb());
             }
+        }
+
+        [Fact]
+        public void ColourButtonTurnsIntoACircle()
+        {
+            XUColorButton button = new XUColorButton();
+            Assert.Equal(255, Draw(button).GetPixel(3, 3).A);
+            button.Circle = true;
+            Assert.Equal(button.Height, button.Width);
+            Assert.Equal(0, Draw(button).GetPixel(3, 3).A);
         }
 
         [Fact]
@@ -190,7 +201,13 @@ namespace ControlLibrary.Tests
 
             panel.DefaultColor = false;
             panel.NormalColorA = Color.Red;
+            int painted = 0;
+            panel.Paint += (sender, e) => painted++;
             Assert.True(Near(Color.Red, Draw(panel).GetPixel(226, 0)));
+            Assert.Equal(1, painted);
+
+            panel.Height = 1;
+            Draw(panel);
         }
 
         [Fact]
@@ -211,10 +228,13 @@ namespace ControlLibrary.Tests
             panel.isUnitInch = 0;
             panel.forceRefresh();
             Assert.Equal(new[] { 25, 50, 76, 101, 126, 151, 176, 202, 227, 252, 277 }, DarkColumns(Draw(panel), 30));
+
+            panel.changeScale(1.5);
+            Assert.NotEmpty(DarkColumns(Draw(panel), 30));
         }
 
         [Fact]
-        public void RulersDrawWholeInchesAcrossAndHalvesShort()
+        public void RulersDrawWholeInchesAcrossAndHalvesShortAndCentimetresAtEveryScale()
         {
             Bitmap x = Draw(new XRuler());
             Assert.True(Dark(x.GetPixel(96, 2)) && Dark(x.GetPixel(48, 47)));
@@ -223,6 +243,14 @@ namespace ControlLibrary.Tests
             Bitmap y = Draw(new YRuler());
             Assert.True(Dark(y.GetPixel(2, 96)) && Dark(y.GetPixel(149, 48)));
             Assert.False(Dark(y.GetPixel(2, 48)) || Dark(y.GetPixel(149, 50)));
+
+            XRuler xcm = new XRuler { isUnitInch = 0 };
+            xcm.changeScale(1.5);
+            Assert.NotEmpty(DarkColumns(Draw(xcm), 30));
+            YRuler ycm = new YRuler { isUnitInch = 0 };
+            ycm.changeScale(1.5);
+            Bitmap ycmBitmap = Draw(ycm);
+            Assert.Contains(Enumerable.Range(0, ycm.Height), row => Dark(ycmBitmap.GetPixel(140, row)));
         }
 
         [Fact]

@@ -43,12 +43,13 @@ namespace ControlLibrary.Tests
         }
 
         [Fact]
-        public void RotaryStringCountsFromOneAndClampsAtTheLast()
+        public void RotaryStringCountsFromOneAndClampsAtBothEnds()
         {
             Machine machine = Machine.instanceOf();
             Assert.Equal("rimDrive", machine.getRotaryString((int)JobRotTypes.RimDrive + 1));
             Assert.Equal("threeJawChuck", machine.getRotaryString((int)JobRotTypes.ThreeJaw + 1));
             Assert.Equal("threeJawChuck", machine.getRotaryString(5));
+            Assert.Equal("rimDrive", machine.getRotaryString(0));
         }
     }
 

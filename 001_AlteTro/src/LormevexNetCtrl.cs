@@ -40,11 +40,14 @@ namespace AlteTro
 
         private void ButtonSend_Click(object sender, EventArgs e)
         {
-            if (lormevexWinsock4159 != null && lormevexWinsock4159.isConnected() == true)
+            // A local copy, since the receive loop may drop the field between the check and the
+            // send.
+            LormevexWinSocket socket = lormevexWinsock4159;
+            if (socket != null && socket.isConnected() == true)
             {
                 // Each line goes out with a leading space and CRLF, while the log shows only the
                 // typed text.
-                lormevexWinsock4159.sendData(' ' + TextSend.Text + "\r\n");
+                socket.sendData(' ' + TextSend.Text + "\r\n");
                 TextGet.Text = TextGet.Text + "\nClient: " + TextSend.Text;
                 TextSend.Text = "";
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Timers;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.ComponentModel;
@@ -208,10 +209,19 @@ namespace AlteTro
                  hostIP = ip;
 
                  // Connect blocks until the kernel on portNum (4159) accepts or a SocketException
-                 // is raised.
-                 Winsock4159.Connect(this.hostIP, portNum);
+                 // is raised. Each octet is read as decimal, so a leading zero does not make it
+                 // octal.
+                 Winsock4159.Connect(new IPAddress(Array.ConvertAll(hostIP.Split('.'), byte.Parse)), portNum);
             }
             catch (SocketException)
+            {
+                return false;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+            catch (OverflowException)
             {
                 return false;
             }
@@ -288,9 +298,11 @@ namespace AlteTro
             sendArgs.Completed +=
                 new EventHandler<SocketAsyncEventArgs>(Send_Completed);
             // When SendAsync returns false, the send finished synchronously and Completed is not
-            // raised, so Send_Completed (and any shutdown) runs only when the send completes
-            // asynchronously.
-            Winsock4159.SendAsync(sendArgs);
+            // raised, so Send_Completed (and any shutdown) is called here instead.
+            if (Winsock4159.SendAsync(sendArgs) == false)
+            {
+                Send_Completed(Winsock4159, sendArgs);
+            }
             return true;
         }
 
@@ -311,12 +323,20 @@ namespace AlteTro
         /// that was in the buffer. If there was no data in the buffer, then null
         /// is returned. </param>
         /// 
-        /// <returns>Returns false when there is a socket exception, true otherwise. </returns>
+        /// <returns>Returns false when the server has closed the connection or there is a socket
+        /// exception, true otherwise. </returns>
         public bool read(ref string data)
         {
             // The buffer is sized to what is already queued. When nothing is queued, Receive gets
             // a zero-length buffer and returns 0, which gives data = null.
             byte[] recvBytes = new byte[Winsock4159.Available];
+
+            // A socket that is readable with nothing queued has been closed by the server.
+            if (Winsock4159.Poll(0, SelectMode.SelectRead) && Winsock4159.Available == 0)
+            {
+                data = null;
+                return false;
+            }
 
             Encoding ascii = Encoding.ASCII;
             int bytesRecieved;
@@ -343,7 +363,8 @@ namespace AlteTro
                 data = ascii.GetString(recvBytes);
                 return true;
             }
-            // A read with no data is still a success; only a SocketException returns false.
+            // A read with no data is still a success; only a closed connection or a SocketException
+            // returns false.
             data = null;
             return true;
         }

@@ -160,12 +160,13 @@ namespace XGWinFormControlLib {
                 this.ClientRectangle.Height - 1);
 
             int Width = ClientRectangle.Width;
-            // A zero-width client area has nothing to paint.
-            if (Width == 0) { return; }
+            // A zero-width client area, or one under 2 pixels high where the top gradient would
+            // have no length, has nothing to paint.
+            if (Width == 0 || Height < 2) { return; }
             // Each band extends 2 pixels past both sides so no edge column is left unpainted; a
-            // width of 100 spans x = -2 to 102.
+            // width of 100 spans x = -2 to 102. The bottom band takes the odd row.
             Rectangle Inner1 = new Rectangle(-2, 0, Width + 4, Height / 2);
-            Rectangle Inner2 = new Rectangle(-2, Height / 2, Width + 4, Height / 2);
+            Rectangle Inner2 = new Rectangle(-2, Height / 2, Width + 4, Height - Height / 2);
             
           
                 LinearGradientBrush innerBrush1 = new LinearGradientBrush(new Point(0, 0), new Point(0, this.Height / 2), 
@@ -181,7 +182,8 @@ namespace XGWinFormControlLib {
                     _NormalColorC, _NormalColorD);
                 e.Graphics.FillRectangle(innerBrush2, Inner2);
                 innerBrush2.Dispose();
-              
+                // Paint handlers draw over the gradients.
+                base.OnPaint(e);
         }
     }
 }

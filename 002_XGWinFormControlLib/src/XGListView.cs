@@ -317,15 +317,15 @@ namespace XGWinFormControlLib
         }
 
         /// <summary>
-        /// Descending swaps the arguments and uses ordinal comparison. Any other order uses
-        /// culture-sensitive String.Compare. Every item needs at least col + 1 sub-items, or
+        /// Descending swaps the arguments. Both orders use culture-sensitive String.Compare, so
+        /// descending is the reverse of ascending. Every item needs at least col + 1 sub-items, or
         /// SubItems throws.
         /// </summary>
         public int Compare(object x, object y)
         {
             if (order == SortOrder.Descending)
             {
-                return String.CompareOrdinal(((System.Windows.Forms.ListViewItem)y).SubItems[col].Text, ((System.Windows.Forms.ListViewItem)x).SubItems[col].Text);
+                return String.Compare(((System.Windows.Forms.ListViewItem)y).SubItems[col].Text, ((System.Windows.Forms.ListViewItem)x).SubItems[col].Text);
             }
 
             return String.Compare(((System.Windows.Forms.ListViewItem)x).SubItems[col].Text, ((System.Windows.Forms.ListViewItem)y).SubItems[col].Text);

@@ -172,7 +172,7 @@ namespace XGWinFormControlLib
                     {
                         // Spacing per band, as Big / Mid / Small. Below 0.6: 10 cm / 2 cm / 1 cm.
                         // From 0.6 to 1: 1 cm / 2/3 cm / 5 mm. Between 1 and 1.5: 1 cm / 5 mm / 2
-                        // mm. Above 1.5: 1 cm / 2 mm / 1 mm. At 96 DPI and scale 1, Small gives 96
+                        // mm. From 1.5: 1 cm / 2 mm / 1 mm. At 96 DPI and scale 1, Small gives 96
                         // / 5.08 ≈ 18.9 px.
                         if (GScale < 0.6)
                         {
@@ -255,7 +255,7 @@ namespace XGWinFormControlLib
                                 }
                             }
                         }
-                        else if (GScale > 1.5)
+                        else if (GScale >= 1.5)
                         {
                             if (GSize == GridSize.Big)
                             {

@@ -189,7 +189,7 @@ namespace XGWinFormControlLib
                     {
                         // Bands by scale. Below 0.6, labels 10, 20, ... mark every 10 cm with a
                         // tick each cm. From 0.6 to 1 there is a label each cm and a tick each
-                        // half cm. Between 1 and 1.5 the ticks fall every 2 mm, and above 1.5
+                        // half cm. Between 1 and 1.5 the ticks fall every 2 mm, and from 1.5
                         // every mm. At 96 DPI a cm is about 37.8 px.
                         if (XScale < 0.6)
                         {
@@ -231,7 +231,7 @@ namespace XGWinFormControlLib
                                 g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 7), (float)(i * XScale), (float)this.Height);
                             }
                         }
-                        else if (XScale > 1.5)
+                        else if (XScale >= 1.5)
                         {
                             if (i % (resolution / 2.54) <= 0.1)
                             {

@@ -110,14 +110,6 @@ namespace XGWinFormControlLib
             // This replaces the LightGray set in InitializeComponent, so it must stay after that
             // call.
             base.BackColor = System.Drawing.Color.Transparent;
-            if (this._Circle)
-            {
-                int num = base.ClientRectangle.Width;
-                int height = base.ClientRectangle.Height;
-                int num3 = (num > height) ? height : num;
-                base.SetClientSizeCore(num3, num3);
-                this.RectCornerRoundness = this._RectCornerRoundness = (num3 / 2) - 1;
-            }
         }
 
         #region PROPERTIES
@@ -197,6 +189,15 @@ namespace XGWinFormControlLib
             set
             {
                 _Circle = value;
+                // A circle squares the client area to its shorter side and rounds it fully.
+                if (this._Circle)
+                {
+                    int num = base.ClientRectangle.Width;
+                    int height = base.ClientRectangle.Height;
+                    int num3 = (num > height) ? height : num;
+                    base.SetClientSizeCore(num3, num3);
+                    this.RectCornerRoundness = this._RectCornerRoundness = (num3 / 2) - 1;
+                }
                 Invalidate();
             }
             get

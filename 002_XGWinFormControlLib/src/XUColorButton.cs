@@ -108,15 +108,6 @@ namespace XGWinFormControlLib
             // BackColor can be set to Transparent only after SupportsTransparentBackColor is on,
             // which is why SetStyle comes first. Otherwise Control throws ArgumentException.
             this.BackColor = Color.Transparent;
-            if (_Circle)
-            {
-                // This squares the client area to its shorter side and keeps the radius just under
-                // the rounding limit. Example: s = 64 gives a 63-wide baseRect, a limit of 31.5
-                // and a radius of 31.
-                int w = ClientRectangle.Width, h = ClientRectangle.Height, s = w > h ? h : w;
-                SetClientSizeCore(s, s);
-                RectCornerRoundness = _RectCornerRoundness = s / 2 - 1;
-            }
         }
 
         #region Plugin specific
@@ -173,7 +164,20 @@ namespace XGWinFormControlLib
         [CategoryAttribute("ColorButton"), Description("Circle")]
         public bool Circle
         {
-            set { _Circle = value; Invalidate(); }
+            set
+            {
+                _Circle = value;
+                if (_Circle)
+                {
+                    // This squares the client area to its shorter side and keeps the radius just
+                    // under the rounding limit. Example: s = 64 gives a 63-wide baseRect, a limit of
+                    // 31.5 and a radius of 31.
+                    int w = ClientRectangle.Width, h = ClientRectangle.Height, s = w > h ? h : w;
+                    SetClientSizeCore(s, s);
+                    RectCornerRoundness = _RectCornerRoundness = s / 2 - 1;
+                }
+                Invalidate();
+            }
             get { return _Circle; }
         }
 

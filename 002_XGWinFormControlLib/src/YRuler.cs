@@ -182,7 +182,7 @@ namespace XGWinFormControlLib
                         // Bands by scale. Below 0.6, labels 10, 20, ... mark every 10 cm
                         // (resolution / 0.254) with a tick each cm. From 0.6 to 1 there is a label
                         // each cm and a tick each half cm. Between 1 and 1.5 the ticks fall every
-                        // 2 mm (12.7), and above 1.5 every mm (25.4). At 96 DPI one cm is 96 /
+                        // 2 mm (12.7), and from 1.5 every mm (25.4). At 96 DPI one cm is 96 /
                         // 2.54 ≈ 37.8 px.
                         if (YScale < 0.6)
                         {
@@ -225,7 +225,7 @@ namespace XGWinFormControlLib
                                 g.DrawLine(myPen2, (float)(this.Width - this.Width / 5), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
                             }
                         }
-                        else if (YScale > 1.5)
+                        else if (YScale >= 1.5)
                         {
                             if (i % (resolution / 2.54) <= 0.1)
                             {

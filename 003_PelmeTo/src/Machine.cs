@@ -505,13 +505,13 @@ namespace PelmeTo
 
         /// <summary>
         /// The index counts from 1: 1 gives "rimDrive" and 2 gives "threeJawChuck". Anything above
-        /// 2 gives the last entry, "threeJawChuck".
+        /// 2 gives the last entry, "threeJawChuck", and anything below 1 the first, "rimDrive".
         /// </summary>
         public string getRotaryString(int index)
         {
             string retstr;
             // Turns the 1-based index into an array position, so 1 maps to element 0.
-            index -= 1;
+            index = (index > 1) ? index - 1 : 0;
             if (index < ROTARY_STRINGS.Length)
             {
                 retstr = ROTARY_STRINGS[index];
