@@ -187,8 +187,9 @@ namespace XGWinFormControlLib
             GraphicsPath GradientPathBottom = GetRoundCornerRectBottom(ROPRect, RectCornerRoundness);
 
             int mainWidth = ClientRectangle.Width;
-            // Nothing is painted when the client area has no width.
-            if (mainWidth == 0)
+            // Nothing is painted when the client area has no width, or is under 2 pixels high
+            // where the top gradient would have no length.
+            if (mainWidth == 0 || Height < 2)
                 return;
 
             Rectangle ShadowA = new Rectangle(-2, 0, mainWidth + 4, Height / 2);
@@ -210,10 +211,11 @@ namespace XGWinFormControlLib
 
                 Pen ROPPen = new Pen(BlueOnBorderColor, 1);
                 e.Graphics.DrawPath(ROPPen, GradientPath);
+                ROPPen.Dispose();
 
                 // The enabled text is offset one pixel right and down compared with the disabled
                 // branch.
-                e.Graphics.DrawString(_Text, Font, new SolidBrush(ForeColor), tx + 1, ty + 1);
+                using (SolidBrush textBrush = new SolidBrush(ForeColor)) { e.Graphics.DrawString(_Text, Font, textBrush, tx + 1, ty + 1); }
             }
             else
             {
@@ -270,8 +272,9 @@ namespace XGWinFormControlLib
 
                 Pen ROPPen = new Pen(c5, 1);
                 e.Graphics.DrawPath(ROPPen, GradientPath);
+                ROPPen.Dispose();
 
-                e.Graphics.DrawString(_Text, Font, new SolidBrush(ForeColor), tx, ty);
+                using (SolidBrush textBrush = new SolidBrush(ForeColor)) { e.Graphics.DrawString(_Text, Font, textBrush, tx, ty); }
             }
         }
 

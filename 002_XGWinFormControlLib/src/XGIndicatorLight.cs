@@ -248,7 +248,8 @@ namespace XGWinFormControlLib
             int clientWidth = clientRect.Width;
             int clientHeight = this.ClientRectangle.Height;
 
-            // Create new paths
+            // Create new paths, releasing the previous paint's
+            if (basePath != null) { basePath.Dispose(); edgePath.Dispose(); colorPath.Dispose(); shadePath.Dispose(); }
             basePath = new GraphicsPath();
             edgePath = new GraphicsPath();
             colorPath = new GraphicsPath();
@@ -321,7 +322,7 @@ namespace XGWinFormControlLib
                     brush.FocusScales = new PointF(0.8f, 0.8f);
                     // The outline is drawn before the fill, so the fill covers the inner half of
                     // the pen stroke and only the outer half shows.
-                    graphics.DrawPath(new Pen(BaseOnColorA, 2), basePath);
+                    using (Pen pen = new Pen(BaseOnColorA, 2)) { graphics.DrawPath(pen, basePath); }
                     graphics.FillPath(brush, basePath);
                     brush.Dispose();
                 }
@@ -333,7 +334,7 @@ namespace XGWinFormControlLib
                 // The center color spreads over the full height but only 20% of the width, giving
                 // a vertical light streak.
                 brush.FocusScales = new PointF(0.2f, 1.0f);
-                graphics.DrawPath(new Pen(BaseOnBorderColorA, 2), edgePath);
+                using (Pen pen = new Pen(BaseOnBorderColorA, 2)) { graphics.DrawPath(pen, edgePath); }
                 graphics.FillPath(brush, edgePath);
                 brush.Dispose();
 
@@ -387,7 +388,7 @@ namespace XGWinFormControlLib
                     brush.CenterColor = BaseOffColorB;
                     brush.SurroundColors = BaseOffColors;
                     brush.FocusScales = new PointF(0.8f, 0.8f);
-                    graphics.DrawPath(new Pen(BaseOffColorA, 2), basePath);
+                    using (Pen pen = new Pen(BaseOffColorA, 2)) { graphics.DrawPath(pen, basePath); }
                     graphics.FillPath(brush, basePath);
                     brush.Dispose();
                 }
@@ -397,7 +398,7 @@ namespace XGWinFormControlLib
                 brush.CenterColor = BaseOffBorderColorB;
                 brush.SurroundColors = BaseOffBorderColors;
                 brush.FocusScales = new PointF(0.2f, 1.0f);
-                graphics.DrawPath(new Pen(BaseOffBorderColorA, 2), edgePath);
+                using (Pen pen = new Pen(BaseOffBorderColorA, 2)) { graphics.DrawPath(pen, edgePath); }
                 graphics.FillPath(brush, edgePath);
                 brush.Dispose();
 
@@ -447,7 +448,7 @@ namespace XGWinFormControlLib
             brush.CenterColor = lightColor1;
             brush.SurroundColors = surroundColors;
             // Half of the 3-pixel border stays visible around the colored fill.
-            graphics.DrawPath(new Pen(borderColor, 3), colorPath);
+            using (Pen pen = new Pen(borderColor, 3)) { graphics.DrawPath(pen, colorPath); }
             graphics.FillPath(brush, colorPath);
             brush.Dispose();
 

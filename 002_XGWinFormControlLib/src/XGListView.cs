@@ -160,6 +160,7 @@ namespace XGWinFormControlLib
 
                 // Fill the listviewitem
                 e.Graphics.FillRectangle(b, e.Bounds);
+                b.Dispose();
        
                 // Matching sub-item
                 if (e.Item.Bounds.Left == e.SubItem.Bounds.Left)
@@ -243,9 +244,10 @@ namespace XGWinFormControlLib
 
                 // Fill header w/ gradient effect
                 e.Graphics.FillRectangle(b, e.Bounds);
+                b.Dispose();
 
                 // Draw a simple border, close to how Windows looks
-                e.Graphics.DrawRectangle(new Pen(Color.CornflowerBlue, 2), e.Bounds);
+                using (Pen border = new Pen(Color.CornflowerBlue, 2)) { e.Graphics.DrawRectangle(border, e.Bounds); }
 
                 // Draw the text itself, title of the column
                 Rectangle rs = new Rectangle(e.Bounds.X, e.Bounds.Y + 2, e.Bounds.Width, e.Bounds.Height - 2);

@@ -52,7 +52,8 @@ namespace XGWinFormControlLib
             // Vertical
             {
                 Rectangle rectA = new Rectangle(0, 0, e.AffectedBounds.Width, e.AffectedBounds.Height / 2);
-                Rectangle rectB = new Rectangle(0, e.AffectedBounds.Height / 2, e.AffectedBounds.Width, e.AffectedBounds.Height / 2);
+                // The lower band takes the odd row, so an odd height leaves no unpainted line.
+                Rectangle rectB = new Rectangle(0, e.AffectedBounds.Height / 2, e.AffectedBounds.Width, e.AffectedBounds.Height - e.AffectedBounds.Height / 2);
 
                 LinearGradientBrush brshGrd_H = new LinearGradientBrush(
                     new Point(0, 0),

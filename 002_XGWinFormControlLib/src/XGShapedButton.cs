@@ -57,9 +57,7 @@ namespace XGWinFormControlLib
         public RotAngle Rotation
         {
             get { return this._rotation; }
-            // Unlike Clicked, setting Rotation does not invalidate, so the new angle shows on the
-            // next repaint.
-            set { this._rotation = value; }
+            set { this._rotation = value; this.Invalidate(); }
         }
 
         public XGShapedButton()
@@ -131,6 +129,8 @@ namespace XGWinFormControlLib
             int x0, y0, x1, y1;
 
             Matrix matrix = new Matrix();
+            // The previous paint's paths are released before they are rebuilt.
+            if (path != null) { path.Dispose(); innerPath.Dispose(); innerPath0.Dispose(); innerPath1.Dispose(); }
             path = new GraphicsPath();
             innerPath = new GraphicsPath();
             innerPath0 = new GraphicsPath();
@@ -429,6 +429,7 @@ namespace XGWinFormControlLib
             // The Region is reset to the shape on every paint, so drawing and mouse input are
             // limited to the corner shape at the current size and Rotation.
             this.Region = new Region(path);
+            matrix.Dispose();
 
             #endregion
 

@@ -96,11 +96,12 @@ namespace XGWinFormControlLib
         //1. 绘制
         private void DrawPanel(Graphics gz)
         {
-            // Rebuilds only without a bitmap or after a flagged change; otherwise the cached image
-            // is copied.
-            if (_bitmap == null || ScaleChanged == true)
+            // Rebuilds only without a bitmap, after a flagged change or after a resize; otherwise
+            // the cached image is copied.
+            if (_bitmap == null || ScaleChanged == true || _bitmap.Size != this.Size)
             {
                 // A zero Width or Height makes the Bitmap constructor throw.
+                if (_bitmap != null) { _bitmap.Dispose(); }
                 _bitmap = new Bitmap(this.Width, this.Height);
                 Color mainColor = this.BackColor;
                 ControlPaint.Dark(mainColor);
@@ -290,8 +291,8 @@ namespace XGWinFormControlLib
                 // Cleared only after a full rebuild, so later paints reuse this bitmap.
                 ScaleChanged = false;
             }
-            // The cached bitmap is stretched to the client area, so after a resize it is scaled
-            // until it is rebuilt.
+            // The cached bitmap is rebuilt at each new size, so it is not stretched after a
+            // resize.
             gz.DrawImage(_bitmap, this.ClientRectangle);
         }
 
@@ -371,6 +372,7 @@ namespace XGWinFormControlLib
             {
                 components.Dispose();
             }
+            if (disposing && _bitmap != null) { _bitmap.Dispose(); }
             base.Dispose(disposing);
         }
 

@@ -88,8 +88,8 @@ namespace XGWinFormControlLib
 
         public void forceRefresh()
         {
-            // Forces a rebuild when the scale is unchanged. Resizing or changing isUnitInch alone
-            // keeps the old bitmap.
+            // Forces a rebuild when the scale is unchanged. Changing isUnitInch alone keeps the
+            // old bitmap.
             ScaleChanged = true; //水平比例有变化  
             this.Refresh();//   比例变化将刷新              
         }
@@ -120,11 +120,12 @@ namespace XGWinFormControlLib
         /// <param name="gz"></param>  
         private void DrawRuler(Graphics gz)
         {
-            // Rebuilds only without a bitmap or after a flagged change; otherwise the cache is
-            // reused.
-            if (_bitmap == null || ScaleChanged == true)
+            // Rebuilds only without a bitmap, after a flagged change or after a resize; otherwise
+            // the cache is reused.
+            if (_bitmap == null || ScaleChanged == true || _bitmap.Size != this.Size)
             {
                 // A zero Width or Height makes the Bitmap constructor throw.
+                if (_bitmap != null) { _bitmap.Dispose(); }
                 _bitmap = new Bitmap(this.Width, this.Height);
                 Color mainColor = this.BackColor;
                 ControlPaint.Dark(mainColor);
@@ -142,6 +143,9 @@ namespace XGWinFormControlLib
                 Pen myPen2 = new Pen(ControlPaint.Dark(mainColor));
 
                 SolidBrush myThickNewBrush = new SolidBrush(ControlPaint.Dark(mainColor));
+                // One font and format serve every label of this rebuild.
+                Font labelFont = new Font(FontFamily.GenericSerif, 8, FontStyle.Bold);
+                StringFormat labelFormat = new StringFormat();
 
                 if (isUnitInch == 1)
                 {
@@ -160,7 +164,7 @@ namespace XGWinFormControlLib
                             g.DrawLine(myPen2, (float)(i * XScale), 0, (float)(i * XScale), this.Height);
                             // The number sits left of its tick, 12 px back or 14 from two digits
                             // on. It is 12 px above mid-height, clamped at 0.
-                            g.DrawString(displayMark.ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 14 : 12)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), new StringFormat());
+                            g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 14 : 12)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
                             displayMark++;
                         }
                         else if (((i * 2) % resolution) == 0)
@@ -196,7 +200,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 0.254) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - (int)(this.Height / 1)), (float)(i * XScale), (float)this.Height);
-                                g.DrawString((displayMark * 10).ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)(i * XScale - (displayMark >= 1 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), new StringFormat());
+                                g.DrawString((displayMark * 10).ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark >= 1 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
                                 displayMark++;
                             }
                             // A separate if: a labelled position also gets the short tick.
@@ -210,7 +214,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 1), (float)(i * XScale), (float)this.Height);
-                                g.DrawString(displayMark.ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), new StringFormat());
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 5.08) <= 0.1)
@@ -223,7 +227,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 1), (float)(i * XScale), (float)this.Height);
-                                g.DrawString(displayMark.ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), new StringFormat());
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 12.7) <= 0.1)
@@ -236,7 +240,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 1), (float)(i * XScale), (float)this.Height);
-                                g.DrawString(displayMark.ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), new StringFormat());
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 25.4) <= 0.1)
@@ -248,12 +252,13 @@ namespace XGWinFormControlLib
                 }
                 myPen2.Dispose();
                 myThickNewBrush.Dispose();           
+                labelFont.Dispose();
+                labelFormat.Dispose();
                 g.Dispose();
 
                 ScaleChanged = false;
             }
-            // Stretched to the client area, so a bitmap from an older size is scaled after a
-            // resize.
+            // The bitmap is rebuilt at each new size, so it is not stretched after a resize.
             gz.DrawImage(_bitmap, this.ClientRectangle);
         }
 
@@ -263,6 +268,7 @@ namespace XGWinFormControlLib
             {
                 components.Dispose();
             }
+            if (disposing && _bitmap != null) { _bitmap.Dispose(); }
             base.Dispose(disposing);
         }
 

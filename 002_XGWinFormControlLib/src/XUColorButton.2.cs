@@ -737,8 +737,9 @@ namespace XGWinFormControlLib
             if (radius <= 0.0F || radius >= Math.Min(baseRect.Width, baseRect.Height) / 2F)
             {
                 GraphicsPath noRoundPath = new GraphicsPath();
+                // The bottom half takes the odd row, so an odd height leaves no unfilled line.
                 Rectangle bottomRectn = new Rectangle(baseRect.X,
-                    baseRect.Y + baseRect.Height / 2, baseRect.Width, baseRect.Height / 2);
+                    baseRect.Y + baseRect.Height / 2, baseRect.Width, baseRect.Height - baseRect.Height / 2);
                 noRoundPath.AddRectangle(bottomRectn);
                 noRoundPath.CloseFigure();
                 return noRoundPath;
@@ -807,7 +808,8 @@ namespace XGWinFormControlLib
             }
 
             // Both paths are rebuilt on every paint, so a change of Type or size only needs
-            // Invalidate.
+            // Invalidate. The previous paint's paths are released first.
+            if (innerPath0 != null) { innerPath0.Dispose(); innerPath1.Dispose(); }
             innerPath0 = new System.Drawing.Drawing2D.GraphicsPath();
             innerPath1 = new System.Drawing.Drawing2D.GraphicsPath();
             // Each glyph is built around the client centre and sized from MinWindow. None adds
@@ -975,9 +977,14 @@ namespace XGWinFormControlLib
             GraphicsPath mRoundCornerPathBottom = this.GetRoundCornerRectBottom(tmpRct, this.RectCornerRoundness);
 
             int lenWidth = this.ClientRectangle.Width;
-            // A zero-width control paints nothing. The paths above are still built before this
-            // check.
-            if (lenWidth == 0) return;
+            // A zero-width control, or one under 2 pixels high where the top gradient would have
+            // no length, paints nothing. The paths above are built before this check and released
+            // here.
+            if (lenWidth == 0 || this.Height < 2)
+            {
+                mRoundCornerPath.Dispose(); mRoundCornerPathTop.Dispose(); mRoundCornerPathBottom.Dispose();
+                return;
+            }
 
             #region Changed coloring 
             if (this.Enabled)
@@ -1205,6 +1212,7 @@ namespace XGWinFormControlLib
                 new Point(0, this.Height), _DisabledColorC, _DisabledColorD);
                 e.Graphics.FillPath(linGrBrush, mRoundCornerPathBottom);
                 linGrBrush.Dispose();
+                using (Pen border = new Pen(_DisabledBorderColor, 1f)) { e.Graphics.DrawPath(border, mRoundCornerPath); }
 
                 if (this._Type == SpecialButtonTypes.None)
                 {
@@ -1231,6 +1239,7 @@ namespace XGWinFormControlLib
                     e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath1);
                 }
             }
+            mRoundCornerPath.Dispose(); mRoundCornerPathTop.Dispose(); mRoundCornerPathBottom.Dispose();
             #endregion
         }
         /// <summary>
@@ -1456,6 +1465,7 @@ namespace XGWinFormControlLib
             {
                 components.Dispose();
             }
+            if (disposing && innerPath0 != null) { innerPath0.Dispose(); innerPath1.Dispose(); }
             base.Dispose(disposing);
         }
 

@@ -460,7 +460,8 @@ namespace XGWinFormControlLib
             if (radius <= 0.0F || radius >= Math.Min(baseRect.Width, baseRect.Height) / 2.0F)
             {
                 GraphicsPath roundRect = new GraphicsPath();
-                Rectangle bottomR = new Rectangle(baseRect.X, baseRect.Y + (baseRect.Height / 2), baseRect.Width, baseRect.Height / 2);
+                // The bottom half takes the odd row, so an odd height leaves no unfilled line.
+                Rectangle bottomR = new Rectangle(baseRect.X, baseRect.Y + (baseRect.Height / 2), baseRect.Width, baseRect.Height - baseRect.Height / 2);
                 roundRect.AddRectangle(bottomR);
                 roundRect.CloseFigure();
                 return roundRect;
@@ -534,7 +535,8 @@ namespace XGWinFormControlLib
             }
             // c and d are rebuilt on every paint because the Clicked branch moves them in place
             // with Transform. Reusing them across paints would let the 1-pixel press offset pile
-            // up with each repaint.
+            // up with each repaint. The previous paint's paths are released first.
+            if (c != null) { c.Dispose(); d.Dispose(); }
             c = new GraphicsPath();
             d = new GraphicsPath();
 
@@ -664,12 +666,16 @@ namespace XGWinFormControlLib
             GraphicsPath bottomHalf = GetRoundCornerRectBottom(baseRect, _RectCornerRoundness);
 
             int width1 = ClientRectangle.Width;
-            // A zero-width client area paints nothing, not even the background.
-            if (width1 == 0)
+            // A zero-width client area, or one under 2 pixels high where the top gradient would
+            // have no length, paints nothing, not even the background.
+            if (width1 == 0 || this.Height < 2)
+            {
+                path.Dispose(); topHalf.Dispose(); bottomHalf.Dispose();
                 return;
+            }
 
             // Precedence: a disabled control beats everything, then Highlighted, then _State. The
-            // disabled look draws no border.
+            // disabled look draws its border in DisabledBorderColor.
             if (this.Enabled == false)
             {
                 #region DisabledColors
@@ -684,6 +690,7 @@ namespace XGWinFormControlLib
                 grad = new LinearGradientBrush(new Point(0, this.Height / 2 - 2), new Point(0, this.Height), _DisabledColorC, _DisabledColorD);
                 e.Graphics.FillPath(grad, bottomHalf);
                 grad.Dispose();
+                using (Pen border = new Pen(_DisabledBorderColor, 1)) { e.Graphics.DrawPath(border, path); }
                 #endregion
 
                 #region TypeDrawing_Disabled
@@ -1113,6 +1120,7 @@ namespace XGWinFormControlLib
                     }
                 }
             }
+            path.Dispose(); topHalf.Dispose(); bottomHalf.Dispose();
             #endregion
         }
 

@@ -86,9 +86,9 @@ namespace XGWinFormControlLib
 
         public void forceRefresh()
         {
-            // Rebuilds the cached bitmap even when the scale is unchanged. A resize or a change of
-            // isUnitInch or BackColor does not set ScaleChanged, so the old bitmap is reused until
-            // this is called.
+            // Rebuilds the cached bitmap even when the scale is unchanged. A change of isUnitInch
+            // or BackColor does not set ScaleChanged, so the old bitmap is reused until this is
+            // called.
             ScaleChanged = true;
             this.Refresh();//  Paint                
         }
@@ -112,12 +112,13 @@ namespace XGWinFormControlLib
         /// <param name="gz"></param>  
         private void DrawRuler(Graphics gz)
         {
-            // Draws into a cached bitmap only when there is none yet or a change was flagged;
-            // otherwise the earlier bitmap is copied as is.
-            if (_bitmap == null || ScaleChanged == true)
+            // Draws into a cached bitmap only when there is none yet, a change was flagged or the
+            // size changed; otherwise the earlier bitmap is copied as is.
+            if (_bitmap == null || ScaleChanged == true || _bitmap.Size != this.Size)
             {
                 // Sized to the current control; a zero Width or Height makes the Bitmap
                 // constructor throw.
+                if (_bitmap != null) { _bitmap.Dispose(); }
                 _bitmap = new Bitmap(this.Width, this.Height);
                 Color mainColor = this.BackColor;
                 ControlPaint.Dark(mainColor);
@@ -134,6 +135,9 @@ namespace XGWinFormControlLib
                 Pen myPen2 = new Pen(ControlPaint.Dark(mainColor));
 
                 SolidBrush myThickNewBrush = new SolidBrush(ControlPaint.Dark(mainColor));
+                // One font and format serve every label of this rebuild.
+                Font labelFont = new Font(FontFamily.GenericSerif, 8, FontStyle.Bold);
+                StringFormat labelFormat = new StringFormat();
 
                 if (isUnitInch == 1)
                 {
@@ -152,7 +156,7 @@ namespace XGWinFormControlLib
                             g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
                             // The label sits 12 px above its tick, near the middle, and is clamped
                             // to x = 0 on narrow rulers.
-                            g.DrawString(displayMark.ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), new StringFormat());
+                            g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
                             displayMark++;
                         }
                         else if (((i * 2) % resolution) == 0)
@@ -189,7 +193,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 0.254) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
-                                g.DrawString((displayMark * 10).ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), new StringFormat());
+                                g.DrawString((displayMark * 10).ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             // A separate if, not else: a labelled position gets the short tick as
@@ -204,7 +208,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), new StringFormat());
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 5.08) <= 0.1)
@@ -217,7 +221,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), new StringFormat());
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 12.7) <= 0.1)
@@ -230,7 +234,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), new Font(FontFamily.GenericSerif, 8, FontStyle.Bold), myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), new StringFormat());
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 25.4) <= 0.1)
@@ -242,11 +246,13 @@ namespace XGWinFormControlLib
                 }
                 myPen2.Dispose();
                 myThickNewBrush.Dispose();           
+                labelFont.Dispose();
+                labelFormat.Dispose();
                 g.Dispose();
 
                 ScaleChanged = false;
             }
-            // Drawn into ClientRectangle, so a bitmap built at an older size is stretched to fit.
+            // The bitmap is rebuilt at each new size, so it is not stretched after a resize.
             gz.DrawImage(_bitmap, this.ClientRectangle);
         }
 
@@ -256,6 +262,7 @@ namespace XGWinFormControlLib
             {
                 components.Dispose();
             }
+            if (disposing && _bitmap != null) { _bitmap.Dispose(); }
             base.Dispose(disposing);
         }
 
