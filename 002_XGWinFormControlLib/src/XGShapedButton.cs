@@ -445,7 +445,7 @@ namespace XGWinFormControlLib
 
                     grDC.FillPath(hoverBrush, path);
                     hoverBrush.Dispose();
-                    grDC.DrawPath(new Pen(this.HoverBorderColor, 2), path);
+                    using (Pen pen = new Pen(this.HoverBorderColor, 2)) { grDC.DrawPath(pen, path); }
 
                     if (this._Type == SpecialButtonTypes.None)
                     {
@@ -469,7 +469,7 @@ namespace XGWinFormControlLib
                     }
                     else if (this._Type == SpecialButtonTypes.Focus)
                     {
-                        grDC.DrawPath(new Pen(this.ForeColor, penSize), innerPath0);
+                        using (Pen pen = new Pen(this.ForeColor, penSize)) { grDC.DrawPath(pen, innerPath0); }
                         brush = new SolidBrush(this.ForeColor);
                         grDC.FillPath(brush, innerPath1);
                         brush.Dispose();
@@ -485,7 +485,7 @@ namespace XGWinFormControlLib
 
                             grDC.FillPath(normalBrush, this.path);
                             normalBrush.Dispose();
-                            grDC.DrawPath(new Pen(this.NormalBorderColor, 1), path);
+                            using (Pen pen = new Pen(this.NormalBorderColor, 1)) { grDC.DrawPath(pen, path); }
 
                             if (this._Type == SpecialButtonTypes.None)
                             {
@@ -507,7 +507,7 @@ namespace XGWinFormControlLib
                             }
                             else if (this._Type == SpecialButtonTypes.Focus)
                             {
-                                grDC.DrawPath(new Pen(this.ForeColor, penSize), innerPath0);
+                                using (Pen pen = new Pen(this.ForeColor, penSize)) { grDC.DrawPath(pen, innerPath0); }
                                 brush = new SolidBrush(this.ForeColor);
                                 grDC.FillPath(brush, innerPath1);
                                 brush.Dispose();
@@ -518,7 +518,7 @@ namespace XGWinFormControlLib
 
                             grDC.FillPath(hoverBrush, path);
                             hoverBrush.Dispose();
-                            grDC.DrawPath(new Pen(this.HoverBorderColor, 2), path);
+                            using (Pen pen = new Pen(this.HoverBorderColor, 2)) { grDC.DrawPath(pen, path); }
 
                             if (this._Type == SpecialButtonTypes.None)
                             {
@@ -540,7 +540,7 @@ namespace XGWinFormControlLib
                             }
                             else if (this._Type == SpecialButtonTypes.Focus)
                             {
-                                grDC.DrawPath(new Pen(this.ForeColor, penSize), innerPath0);
+                                using (Pen pen = new Pen(this.ForeColor, penSize)) { grDC.DrawPath(pen, innerPath0); }
                                 brush = new SolidBrush(this.ForeColor);
                                 grDC.FillPath(brush, innerPath1);
                                 brush.Dispose();
@@ -554,7 +554,7 @@ namespace XGWinFormControlLib
                             clickedBrush.Dispose();
                             // A GDI+ pen of width 0 still draws a one-pixel line. Border widths
                             // are 2 for hover, 1 for normal and 0 here.
-                            grDC.DrawPath(new Pen(this.ClickedBorderColor, 0), path);
+                            using (Pen pen = new Pen(this.ClickedBorderColor, 0)) { grDC.DrawPath(pen, path); }
 
                             if (this._Type == SpecialButtonTypes.None)
                             {
@@ -599,7 +599,7 @@ namespace XGWinFormControlLib
                                 innerPath0.Transform(m);
                                 innerPath1.Transform(m);
 
-                                grDC.DrawPath(new Pen(this.ForeColor, penSize), innerPath0);
+                                using (Pen pen = new Pen(this.ForeColor, penSize)) { grDC.DrawPath(pen, innerPath0); }
                                 brush = new SolidBrush(this.ForeColor);
                                 grDC.FillPath(brush, innerPath1);
                                 brush.Dispose();
@@ -637,7 +637,7 @@ namespace XGWinFormControlLib
                 }
                 else if (this._Type == SpecialButtonTypes.Focus)
                 {
-                    grDC.DrawPath(new Pen(this.ForeColor, penSize), innerPath0);
+                    using (Pen pen = new Pen(this.ForeColor, penSize)) { grDC.DrawPath(pen, innerPath0); }
                     brush = new SolidBrush(this.ForeColor);
                     grDC.FillPath(brush, innerPath1);
                     brush.Dispose();

@@ -1006,12 +1006,12 @@ namespace XGWinFormControlLib
                     e.Graphics.FillPath(linGrBrush, mRoundCornerPathBottom);
                     linGrBrush.Dispose();
 
-                    e.Graphics.DrawPath(new Pen(_HoverBorderColor, 1f), mRoundCornerPath);
+                    using (Pen pen = new Pen(_HoverBorderColor, 1f)) { e.Graphics.DrawPath(pen, mRoundCornerPath); }
 
                     // Text is shown only for type None. Any glyph type hides TextXU.
                     if (this._Type == SpecialButtonTypes.None)
                     {
-                        e.Graphics.DrawString(_Text, Font, new SolidBrush(base.ForeColor), L, Y);
+                        using (SolidBrush textBrush = new SolidBrush(base.ForeColor)) { e.Graphics.DrawString(_Text, Font, textBrush, L, Y); }
                     }
                     else if (_Type == SpecialButtonTypes.Go || _Type == SpecialButtonTypes.Stop ||
                             _Type == SpecialButtonTypes.Right || _Type == SpecialButtonTypes.Left ||
@@ -1031,8 +1031,8 @@ namespace XGWinFormControlLib
                     else if (_Type == SpecialButtonTypes.Focus)
                     {
                         // Focus is stroked with the scaled pen. The other glyphs are filled.
-                        e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath0);
-                        e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath1);
+                        using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath0); }
+                        using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath1); }
                     }
                 }
                 else
@@ -1069,10 +1069,10 @@ namespace XGWinFormControlLib
                                 linGrBrush.Dispose();
                             }
 
-                            e.Graphics.DrawPath(new Pen(_NormalBorderColor, 1f), mRoundCornerPath);
+                            using (Pen pen = new Pen(_NormalBorderColor, 1f)) { e.Graphics.DrawPath(pen, mRoundCornerPath); }
                             if (this._Type == SpecialButtonTypes.None)
                             {
-                                e.Graphics.DrawString(_Text, Font, new SolidBrush(base.ForeColor), L, Y);
+                                using (SolidBrush textBrush = new SolidBrush(base.ForeColor)) { e.Graphics.DrawString(_Text, Font, textBrush, L, Y); }
                             }
                             else if (_Type == SpecialButtonTypes.Go || _Type == SpecialButtonTypes.Stop ||
                                     _Type == SpecialButtonTypes.Right || _Type == SpecialButtonTypes.Left ||
@@ -1091,8 +1091,8 @@ namespace XGWinFormControlLib
                             }
                             else if (_Type == SpecialButtonTypes.Focus)
                             {
-                                e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath0);
-                                e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath1);
+                                using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath0); }
+                                using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath1); }
                             }
                             break;
                         #endregion
@@ -1108,10 +1108,10 @@ namespace XGWinFormControlLib
                             e.Graphics.FillPath(linGrBrush, mRoundCornerPathBottom);
                             linGrBrush.Dispose();
 
-                            e.Graphics.DrawPath(new Pen(_HoverBorderColor, 1f), mRoundCornerPath);
+                            using (Pen pen = new Pen(_HoverBorderColor, 1f)) { e.Graphics.DrawPath(pen, mRoundCornerPath); }
                             if (this._Type == SpecialButtonTypes.None)
                             {
-                                e.Graphics.DrawString(_Text, Font, new SolidBrush(base.ForeColor), L, Y);
+                                using (SolidBrush textBrush = new SolidBrush(base.ForeColor)) { e.Graphics.DrawString(_Text, Font, textBrush, L, Y); }
                             }
                             else if (_Type == SpecialButtonTypes.Go || _Type == SpecialButtonTypes.Stop ||
                                     _Type == SpecialButtonTypes.Right || _Type == SpecialButtonTypes.Left ||
@@ -1130,8 +1130,8 @@ namespace XGWinFormControlLib
                             }
                             else if (_Type == SpecialButtonTypes.Focus)
                             {
-                                e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath0);
-                                e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath1);
+                                using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath0); }
+                                using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath1); }
                             }
                             break;
                         #endregion
@@ -1149,12 +1149,12 @@ namespace XGWinFormControlLib
                             e.Graphics.FillPath(linGrBrush, mRoundCornerPathBottom);
                             linGrBrush.Dispose();
 
-                            e.Graphics.DrawPath(new Pen(_ClickedBorderColor, 1f), mRoundCornerPath);
+                            using (Pen pen = new Pen(_ClickedBorderColor, 1f)) { e.Graphics.DrawPath(pen, mRoundCornerPath); }
                             if (this._Type == SpecialButtonTypes.None)
                             {
                                 // Text is drawn one pixel right and down for the pressed look.
                                 // Glyph types only move down.
-                                e.Graphics.DrawString(_Text, Font, new SolidBrush(base.ForeColor), L + 1, Y + 1);
+                                using (SolidBrush textBrush = new SolidBrush(base.ForeColor)) { e.Graphics.DrawString(_Text, Font, textBrush, L + 1, Y + 1); }
                             }
                             else if (_Type == SpecialButtonTypes.Go || _Type == SpecialButtonTypes.Stop ||
                                     _Type == SpecialButtonTypes.Right || _Type == SpecialButtonTypes.Left ||
@@ -1190,8 +1190,8 @@ namespace XGWinFormControlLib
                                 translateMatrix.Translate(0, 1);
                                 innerPath0.Transform(translateMatrix);
                                 innerPath1.Transform(translateMatrix);
-                                e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath0);
-                                e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath1);
+                                using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath0); }
+                                using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath1); }
                                 translateMatrix.Dispose();
                             }
                             break;
@@ -1216,7 +1216,7 @@ namespace XGWinFormControlLib
 
                 if (this._Type == SpecialButtonTypes.None)
                 {
-                    e.Graphics.DrawString(_Text, Font, new SolidBrush(base.ForeColor), L, Y);
+                    using (SolidBrush textBrush = new SolidBrush(base.ForeColor)) { e.Graphics.DrawString(_Text, Font, textBrush, L, Y); }
                 }
                 else if (_Type == SpecialButtonTypes.Go || _Type == SpecialButtonTypes.Stop ||
                      _Type == SpecialButtonTypes.Right || _Type == SpecialButtonTypes.Left ||
@@ -1235,8 +1235,8 @@ namespace XGWinFormControlLib
                 }
                 else if (_Type == SpecialButtonTypes.Focus)
                 {
-                    e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath0);
-                    e.Graphics.DrawPath(new Pen(this.ForeColor, BackSlashThickness), innerPath1);
+                    using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath0); }
+                    using (Pen pen = new Pen(this.ForeColor, BackSlashThickness)) { e.Graphics.DrawPath(pen, innerPath1); }
                 }
             }
             mRoundCornerPath.Dispose(); mRoundCornerPathTop.Dispose(); mRoundCornerPathBottom.Dispose();

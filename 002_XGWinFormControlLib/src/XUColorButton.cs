@@ -699,7 +699,7 @@ namespace XGWinFormControlLib
                 {
                     case SpecialButtonTypes.None:
                         // Only the None type draws TextXU; every symbol type ignores it.
-                        e.Graphics.DrawString(_Text, this.Font, new SolidBrush(this.ForeColor), textx, texty);
+                        using (SolidBrush textBrush = new SolidBrush(this.ForeColor)) { e.Graphics.DrawString(_Text, this.Font, textBrush, textx, texty); }
                         break;
                     case SpecialButtonTypes.Go:
 
@@ -754,8 +754,8 @@ namespace XGWinFormControlLib
                     case SpecialButtonTypes.Focus:
                         // Focus is drawn as outlines with pen width t. Every other symbol is
                         // filled with ForeColor.
-                        e.Graphics.DrawPath(new Pen(this.ForeColor, t), c);
-                        e.Graphics.DrawPath(new Pen(this.ForeColor, t), d);
+                        using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
+                        using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
 
                         break;
                 }
@@ -776,7 +776,7 @@ namespace XGWinFormControlLib
                     grad = new LinearGradientBrush(new Point(0, this.Height / 2 - 2), new Point(0, this.Height), _HoverColorC, _HoverColorD);
                     e.Graphics.FillPath(grad, bottomHalf);
                     grad.Dispose();
-                    e.Graphics.DrawPath(new Pen(_HoverBorderColor, 1), path);
+                    using (Pen pen = new Pen(_HoverBorderColor, 1)) { e.Graphics.DrawPath(pen, path); }
 
                     #region TypeDrawing - Mouse Enter
 
@@ -785,7 +785,7 @@ namespace XGWinFormControlLib
                     {
 
                         case SpecialButtonTypes.None:
-                            e.Graphics.DrawString(_Text, this.Font, new SolidBrush(this.ForeColor), textx, texty);
+                            using (SolidBrush textBrush = new SolidBrush(this.ForeColor)) { e.Graphics.DrawString(_Text, this.Font, textBrush, textx, texty); }
                             break;
                         case SpecialButtonTypes.Go:
                             SolidBrush fillbrush = new SolidBrush(this.ForeColor);
@@ -830,8 +830,8 @@ namespace XGWinFormControlLib
                             fillbrush7.Dispose();
                             break;
                         case SpecialButtonTypes.Focus:
-                            e.Graphics.DrawPath(new Pen(this.ForeColor, t), c);
-                            e.Graphics.DrawPath(new Pen(this.ForeColor, t), d);
+                            using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
+                            using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
                             break;
                     }
 
@@ -875,7 +875,7 @@ namespace XGWinFormControlLib
                                 grads.Dispose();
                             }
 
-                            e.Graphics.DrawPath(new Pen(_NormalBorderColor, 1), path);
+                            using (Pen pen = new Pen(_NormalBorderColor, 1)) { e.Graphics.DrawPath(pen, path); }
 
 
                             #region TypeDrawing - Normal
@@ -883,7 +883,7 @@ namespace XGWinFormControlLib
                             switch (_Type)
                             {
                                 case SpecialButtonTypes.None:
-                                    e.Graphics.DrawString(_Text, this.Font, new SolidBrush(this.ForeColor), textx, texty);
+                                    using (SolidBrush textBrush = new SolidBrush(this.ForeColor)) { e.Graphics.DrawString(_Text, this.Font, textBrush, textx, texty); }
                                     break;
                                 case SpecialButtonTypes.Go:
                                     SolidBrush fillbrush = new SolidBrush(this.ForeColor);
@@ -928,8 +928,8 @@ namespace XGWinFormControlLib
                                     fillbrush7.Dispose();
                                     break;
                                 case SpecialButtonTypes.Focus:
-                                    e.Graphics.DrawPath(new Pen(this.ForeColor, t), c);
-                                    e.Graphics.DrawPath(new Pen(this.ForeColor, t), d);
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
                                     break;
                             }
                             #endregion
@@ -943,7 +943,7 @@ namespace XGWinFormControlLib
                             gradm = new LinearGradientBrush(new Point(0, this.Height / 2 - 2), new Point(0, this.Height), _HoverColorC, _HoverColorD);
                             e.Graphics.FillPath(gradm, bottomHalf);
                             gradm.Dispose();
-                            e.Graphics.DrawPath(new Pen(_HoverBorderColor, 1), path);
+                            using (Pen pen = new Pen(_HoverBorderColor, 1)) { e.Graphics.DrawPath(pen, path); }
 
                             #region TypeDrawing - Mouse Enter
 
@@ -951,7 +951,7 @@ namespace XGWinFormControlLib
                             switch (_Type)
                             {
                                 case SpecialButtonTypes.None:
-                                    e.Graphics.DrawString(_Text, this.Font, new SolidBrush(this.ForeColor), textx, texty);
+                                    using (SolidBrush textBrush = new SolidBrush(this.ForeColor)) { e.Graphics.DrawString(_Text, this.Font, textBrush, textx, texty); }
                                     break;
                                 case SpecialButtonTypes.Go:
                                     SolidBrush fillbrush = new SolidBrush(this.ForeColor);
@@ -996,8 +996,8 @@ namespace XGWinFormControlLib
                                     fillbrush7.Dispose();
                                     break;
                                 case SpecialButtonTypes.Focus:
-                                    e.Graphics.DrawPath(new Pen(this.ForeColor, t), c);
-                                    e.Graphics.DrawPath(new Pen(this.ForeColor, t), d);
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
                                     break;
                             }
 
@@ -1014,7 +1014,7 @@ namespace XGWinFormControlLib
                             gradmk = new LinearGradientBrush(new Point(0, this.Height / 2 - 2), new Point(0, this.Height), _ClickedColorC, _ClickedColorD);
                             e.Graphics.FillPath(gradmk, bottomHalf);
                             gradmk.Dispose();
-                            e.Graphics.DrawPath(new Pen(_ClickedBorderColor, 1), path);
+                            using (Pen pen = new Pen(_ClickedBorderColor, 1)) { e.Graphics.DrawPath(pen, path); }
                             #region TypeDrawing - Clicked
 
                             switch (_Type)
@@ -1022,7 +1022,7 @@ namespace XGWinFormControlLib
                                 case SpecialButtonTypes.None:
                                     // Pressed text moves one pixel right and down, while the
                                     // symbols below move down only.
-                                    e.Graphics.DrawString(_Text, this.Font, new SolidBrush(this.ForeColor), textx + 1, texty + 1);
+                                    using (SolidBrush textBrush = new SolidBrush(this.ForeColor)) { e.Graphics.DrawString(_Text, this.Font, textBrush, textx + 1, texty + 1); }
                                     break;
                                 case SpecialButtonTypes.Go:
                                     // Transform rewrites c's own points. The offset does not carry
@@ -1107,8 +1107,8 @@ namespace XGWinFormControlLib
                                     offset10.Translate(0, 1);
                                     c.Transform(offset10);
                                     d.Transform(offset10);
-                                    e.Graphics.DrawPath(new Pen(this.ForeColor, t), c);
-                                    e.Graphics.DrawPath(new Pen(this.ForeColor, t), d);
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
                                     offset10.Dispose();
                                     break;
                             }
