@@ -206,6 +206,7 @@ namespace ControlLibrary.Tests
             Assert.True(Near(Color.Red, Draw(panel).GetPixel(226, 0)));
             Assert.Equal(1, painted);
 
+            // A panel one pixel high paints without throwing.
             panel.Height = 1;
             Draw(panel);
         }
