@@ -15,7 +15,7 @@ namespace XGWinFormControlLib
     /// </summary>
     public class XGIndicatorLight : UserControl
     {
-        #region "¥Á¾á┘"
+        #region Properties
 
         [Category("Indicator Light"), Description("Color")]
         public _LightColor theColor
@@ -53,7 +53,7 @@ namespace XGWinFormControlLib
 
         #endregion
 
-        #region "¶¿"
+        #region Methods
 
         /// <summary>
         /// Returns the enum's position: Red 0, Green 1, Blue 2, Orange 3.
@@ -95,7 +95,7 @@ namespace XGWinFormControlLib
 
         #endregion
 
-        #region "ÁêÁέé◊└╠┼═"
+        #region Fields
 
         /// <summary>
         /// Replaced by new paths on every OnPaint; they hold only the shapes of the latest paint.
@@ -203,7 +203,7 @@ namespace XGWinFormControlLib
         Color BlueOffShadeColorA = Color.FromArgb(255, 255, 255);
         Color BlueOffShadeColorB = Color.FromArgb(0, 40, 150);
         #endregion
-        #region "╗²╝║└┌"
+        #region Constructor
         public XGIndicatorLight()
         {
 
@@ -215,7 +215,7 @@ namespace XGWinFormControlLib
         }
         #endregion
 
-        #region "╚┤┼¡╚» ║»╝÷"
+        #region Overrides
 
         /// <summary>
         /// Grows the shorter side to match the longer one, e.g. 40 by 60 becomes 60 by 60. Setting
@@ -457,7 +457,7 @@ namespace XGWinFormControlLib
             graphics.FillPath(brush2, shadePath);
             brush2.Dispose();
         }
-        #region "╖╛¼≈"
+        #region Dispose and designer support
 
         /// <summary>
         /// Releases the component container before the base class tears down the control.
