@@ -10,7 +10,7 @@ namespace PelmeTo
    {
        private int number;
 
-       static public uint q12 = (uint)12;
+       static public uint q12 = 12;
        /// <summary>
        /// 1 &lt;&lt; 12 = 4096, the raw value of 1.0.
        /// </summary>
@@ -34,18 +34,18 @@ namespace PelmeTo
        /// <summary>
        /// Scales by 4096, then truncates toward zero: 1.5 gives raw 6144, and 0.0001 gives raw 0.
        /// </summary>
-       public FixedPoint(double foo)
+       public FixedPoint(double value)
        {
-           number = (int)(foo * c12);
+           number = (int)(value * c12);
        }
 
        /// <summary>
        /// Shifts the whole number into the integer bits: 3 gives raw 12288. Inputs beyond about
        /// ±524287 lose their high bits.
        /// </summary>
-       public FixedPoint(int foo)
+       public FixedPoint(int value)
        {
-           number = foo << (int)q12;   
+           number = value << (int)q12;   
        }
 
        public int getNumber()
@@ -64,14 +64,12 @@ namespace PelmeTo
 
        public static implicit operator FixedPoint(double other)
        {
-           FixedPoint tmpfoo = new FixedPoint(other);
-           return tmpfoo;
+           return new FixedPoint(other);
        }
 
        public static implicit operator FixedPoint(int other)
        {
-           FixedPoint tmpfoo = new FixedPoint(other);
-           return tmpfoo;
+           return new FixedPoint(other);
        }
 
        /// <summary>
@@ -79,30 +77,30 @@ namespace PelmeTo
        /// </summary>
        public static FixedPoint operator + (FixedPoint lhs, FixedPoint rhs)
        {
-           FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(lhs.number + rhs.number);
-           return tmpfoo;
+           FixedPoint result = new FixedPoint();
+           result.setNumber(lhs.number + rhs.number);
+           return result;
        }
 
        public static FixedPoint operator - (FixedPoint lhs, FixedPoint rhs)
        {
-            FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(lhs.number - rhs.number);
-           return tmpfoo;
+            FixedPoint result = new FixedPoint();
+           result.setNumber(lhs.number - rhs.number);
+           return result;
        }
        
        public static FixedPoint operator * (FixedPoint lhs, FixedPoint rhs)
        {
-           FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber((int)(((long)lhs.number * rhs.number) >> (int)q12));
-           return tmpfoo;
+           FixedPoint result = new FixedPoint();
+           result.setNumber((int)(((long)lhs.number * rhs.number) >> (int)q12));
+           return result;
        }
 
        public static FixedPoint operator / (FixedPoint lhs, FixedPoint rhs)
        {
-            FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber((int)(((long)lhs.number << (int)q12) / rhs.number));
-           return tmpfoo;
+            FixedPoint result = new FixedPoint();
+           result.setNumber((int)(((long)lhs.number << (int)q12) / rhs.number));
+           return result;
 
        }
 
@@ -111,31 +109,31 @@ namespace PelmeTo
        /// </summary>
        public static FixedPoint operator >> (FixedPoint lhs, int shifter)
        {
-            FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(lhs.number >> shifter);
-           return tmpfoo;
+            FixedPoint result = new FixedPoint();
+           result.setNumber(lhs.number >> shifter);
+           return result;
        }
        
        public static FixedPoint operator << (FixedPoint lhs, int shifter)
        {
-            FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(lhs.number << shifter);
-           return tmpfoo;
+            FixedPoint result = new FixedPoint();
+           result.setNumber(lhs.number << shifter);
+           return result;
        }
 
        // addition and subtraction of two points (unary)
        public static FixedPoint operator- (FixedPoint point) 
        {
-            FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(-point.number);
-           return tmpfoo;
+            FixedPoint result = new FixedPoint();
+           result.setNumber(-point.number);
+           return result;
        }
        
        public static FixedPoint operator+ (FixedPoint point)
        {
-            FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(point.number);
-           return tmpfoo;
+            FixedPoint result = new FixedPoint();
+           result.setNumber(point.number);
+           return result;
        }
        
        /// <summary>
@@ -144,9 +142,9 @@ namespace PelmeTo
        /// </summary>
        public static FixedPoint operator++ (FixedPoint point)
        {
-            FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(point.number = point.number + (int)c12);
-           return tmpfoo;
+            FixedPoint result = new FixedPoint();
+           result.setNumber(point.number = point.number + (int)c12);
+           return result;
        }
 
        
@@ -156,9 +154,9 @@ namespace PelmeTo
         /// </summary>
         public static FixedPoint operator--(FixedPoint point)
        {
-           FixedPoint tmpfoo = new FixedPoint();
-           tmpfoo.setNumber(point.number = point.number - (int)c12);
-           return tmpfoo;
+           FixedPoint result = new FixedPoint();
+           result.setNumber(point.number = point.number - (int)c12);
+           return result;
        }
        
        // magnitude comparison
@@ -209,7 +207,7 @@ namespace PelmeTo
        
        public override int GetHashCode()
        {
-            return (int) Math.Sqrt((double)(number*number + number*number));
+            return (int) Math.Sqrt(number*number + number*number);
        }
        
        // fuzzy equality comparison 
@@ -222,32 +220,31 @@ namespace PelmeTo
        // absolute value
        public FixedPoint abs()
        { 
-            FixedPoint tmpfoo = new FixedPoint();
-           int tmpnumber = (number < 0)? - number : number;
-           tmpfoo.setNumber(tmpnumber);
-           return tmpfoo;
+            FixedPoint result = new FixedPoint();
+           result.setNumber((number < 0)? - number : number);
+           return result;
        }
        
        // square root
        public FixedPoint sqrt()
        { 
-            FixedPoint tmpfoo = new FixedPoint();
-           UInt32 aa = (UInt32) number;
-           UInt64 foo = 0, bar = 0, barbar = 0;
+            FixedPoint result = new FixedPoint();
+           UInt32 radicand = (UInt32) number;
+           UInt64 root = 0, remainder = 0, trial = 0;
            for (int i = 0; i < 16 + (int)q12 / 2; i++) 
            {
-				foo <<= 1;
-				bar = (bar << 2) + (aa>>30);
-				aa <<= 2;
-				barbar = (foo << 1) + 1;
-				if (barbar <= bar) 
+				root <<= 1;
+				remainder = (remainder << 2) + (radicand>>30);
+				radicand <<= 2;
+				trial = (root << 1) + 1;
+				if (trial <= remainder) 
                 {
-					bar -= barbar;
-					foo++;
+					remainder -= trial;
+					root++;
                 }
            }
-           tmpfoo.setNumber((int)foo);
-           return tmpfoo;
+           result.setNumber((int)root);
+           return result;
        }
 
        // casts
@@ -261,7 +258,7 @@ namespace PelmeTo
        /// </summary>
        public static implicit operator double(FixedPoint point)
        { 
-           return (double)point.number/(double)c12;
+           return (double)point.number/c12;
        }
    }
   
@@ -276,8 +273,8 @@ namespace PelmeTo
 	
 	  public EpFPoint()
 	  {
-		     x = (FixedPoint)0; 
-             y = (FixedPoint)0;
+		     x = 0; 
+             y = 0;
 	  }
 
       /// <summary>
@@ -285,8 +282,8 @@ namespace PelmeTo
       /// </summary>
       public EpFPoint(int ix, int iy)
 	  {
-		     x = (FixedPoint)ix; 
-             y = (FixedPoint)iy;
+		     x = ix; 
+             y = iy;
 	  }
 
       /// <summary>
@@ -295,19 +292,19 @@ namespace PelmeTo
       /// </summary>
       public EpFPoint(EpDPoint other)
 	  {
-		     x = (FixedPoint)other.x; 
-             y = (FixedPoint)other.y;}
+		     x = other.x; 
+             y = other.y;}
 
       public EpFPoint(EpPoint other)
 	  {
-		     x = (FixedPoint)other.x; 
-             y = (FixedPoint)other.y;
+		     x = other.x; 
+             y = other.y;
 	  }
 
       public void setPoint(int ix, int iy)
 	  {
-             x = (FixedPoint)ix; 
-             y = (FixedPoint)iy;
+             x = ix; 
+             y = iy;
 	  }
 
       // equality, inequality and comparison
