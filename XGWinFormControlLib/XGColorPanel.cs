@@ -155,18 +155,14 @@ namespace XGWinFormControlLib {
                     break;
             }
 
-            Rectangle bcr = ClientRectangle;
-            Rectangle bnd = new Rectangle(bcr.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, 
-                this.ClientRectangle.Height - 1);
-
-            int Width = ClientRectangle.Width;
+            int clientWidth = ClientRectangle.Width;
             // A zero-width client area, or one under 2 pixels high where the top gradient would
             // have no length, has nothing to paint.
-            if (Width == 0 || Height < 2) { return; }
+            if (clientWidth == 0 || Height < 2) { return; }
             // Each band extends 2 pixels past both sides so no edge column is left unpainted; a
             // width of 100 spans x = -2 to 102. The bottom band takes the odd row.
-            Rectangle Inner1 = new Rectangle(-2, 0, Width + 4, Height / 2);
-            Rectangle Inner2 = new Rectangle(-2, Height / 2, Width + 4, Height - Height / 2);
+            Rectangle Inner1 = new Rectangle(-2, 0, clientWidth + 4, Height / 2);
+            Rectangle Inner2 = new Rectangle(-2, Height / 2, clientWidth + 4, Height - Height / 2);
             
           
                 LinearGradientBrush innerBrush1 = new LinearGradientBrush(new Point(0, 0), new Point(0, this.Height / 2), 

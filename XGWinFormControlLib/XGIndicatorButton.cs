@@ -151,13 +151,6 @@ namespace XGWinFormControlLib
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            int w = ClientRectangle.Width;
-            int h = ClientRectangle.Height;
-            int mn = w > h ? h : w;
-            int shadowSpace = mn / 28;
-            if (shadowSpace < 1)
-                shadowSpace = 1;
-
             // The smoothing quality affects the edges of the button
             switch (_SmoothingQuality)
             {
@@ -171,9 +164,6 @@ namespace XGWinFormControlLib
                     e.Graphics.SmoothingMode = SmoothingMode.HighQuality; break;
             }
 
-            GraphicsPath ROP = new GraphicsPath();
-            GraphicsPath ROPShadow = new GraphicsPath();
-
             // Button text location
             SizeF sizef = e.Graphics.MeasureString(_Text, Font);
             // Center text
@@ -181,10 +171,10 @@ namespace XGWinFormControlLib
             int ty = (Size.Height / 2) - (int)(sizef.Height / 2);
 
             // Outer button rectangle points
-            Rectangle ROPRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
-            GraphicsPath GradientPath = GetRoundCornerRect(ROPRect, RectCornerRoundness);
-            GraphicsPath GradientPathTop = GetRoundCornerRectTop(ROPRect, RectCornerRoundness);
-            GraphicsPath GradientPathBottom = GetRoundCornerRectBottom(ROPRect, RectCornerRoundness);
+            Rectangle baseRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
+            GraphicsPath GradientPath = GetRoundCornerRect(baseRect, RectCornerRoundness);
+            GraphicsPath GradientPathTop = GetRoundCornerRectTop(baseRect, RectCornerRoundness);
+            GraphicsPath GradientPathBottom = GetRoundCornerRectBottom(baseRect, RectCornerRoundness);
 
             int mainWidth = ClientRectangle.Width;
             // Nothing is painted when the client area has no width, or is under 2 pixels high
@@ -199,19 +189,19 @@ namespace XGWinFormControlLib
 
             if (Enabled == true)
             {
-                LinearGradientBrush LGBSb1_0 = new LinearGradientBrush(new Point(0, 0), new Point(0, Height / 2), BlueOnShadeColorA, BlueOnShadeColorB);
-                e.Graphics.FillPath(LGBSb1_0, GradientPathTop);
-                LGBSb1_0.Dispose();
+                LinearGradientBrush topBrush = new LinearGradientBrush(new Point(0, 0), new Point(0, Height / 2), BlueOnShadeColorA, BlueOnShadeColorB);
+                e.Graphics.FillPath(topBrush, GradientPathTop);
+                topBrush.Dispose();
                 // The lower gradient starts 2 pixels above the midline so it overlaps the upper
                 // half and leaves no gap. It runs from colour B at the middle to colour A at the
                 // bottom.
-                LinearGradientBrush LGBSb1_1 = new LinearGradientBrush(new Point(0, Height / 2 - 2), new Point(0, Height), BlueOnColorB, BlueOnColorA);
-                e.Graphics.FillPath(LGBSb1_1, GradientPathBottom);
-                LGBSb1_1.Dispose();
+                LinearGradientBrush bottomBrush = new LinearGradientBrush(new Point(0, Height / 2 - 2), new Point(0, Height), BlueOnColorB, BlueOnColorA);
+                e.Graphics.FillPath(bottomBrush, GradientPathBottom);
+                bottomBrush.Dispose();
 
-                Pen ROPPen = new Pen(BlueOnBorderColor, 1);
-                e.Graphics.DrawPath(ROPPen, GradientPath);
-                ROPPen.Dispose();
+                Pen borderPen = new Pen(BlueOnBorderColor, 1);
+                e.Graphics.DrawPath(borderPen, GradientPath);
+                borderPen.Dispose();
 
                 // The enabled text is offset one pixel right and down compared with the disabled
                 // branch.
@@ -219,60 +209,60 @@ namespace XGWinFormControlLib
             }
             else
             {
-                Color c1, c2, c3, c4, c5;
+                Color bodyColorA, bodyColorB, shadeColorA, shadeColorB, borderColor;
                 // Orange is the final else branch, so any colour value other than Red, Green or
                 // Blue paints orange.
                 if (lightState == true)
                 {
                     if (lightColor == _LightColor.Red)
                     {
-                        c1 = RedOnColorA; c2 = RedOnColorB; c3 = RedOnShadeColorA; c4 = RedOnShadeColorB; c5 = RedOnBorderColor;
+                        bodyColorA = RedOnColorA; bodyColorB = RedOnColorB; shadeColorA = RedOnShadeColorA; shadeColorB = RedOnShadeColorB; borderColor = RedOnBorderColor;
                     }
                     else if (lightColor == _LightColor.Green)
                     {
-                        c1 = GreenOnColorA; c2 = GreenOnColorB; c3 = GreenOnShadeColorA; c4 = GreenOnShadeColorB; c5 = GreenOnBorderColor;
+                        bodyColorA = GreenOnColorA; bodyColorB = GreenOnColorB; shadeColorA = GreenOnShadeColorA; shadeColorB = GreenOnShadeColorB; borderColor = GreenOnBorderColor;
                     }
                     else if (lightColor == _LightColor.Blue)
                     {
-                        c1 = BlueOnColorA; c2 = BlueOnColorB; c3 = BlueOnShadeColorA; c4 = BlueOnShadeColorB; c5 = BlueOnBorderColor;
+                        bodyColorA = BlueOnColorA; bodyColorB = BlueOnColorB; shadeColorA = BlueOnShadeColorA; shadeColorB = BlueOnShadeColorB; borderColor = BlueOnBorderColor;
                     }
                     else
                     {
-                        c1 = OrangeOnColorA; c2 = OrangeOnColorB; c3 = OrangeOnShadeColorA; c4 = OrangeOnShadeColorB; c5 = OrangeOnBorderColor;
+                        bodyColorA = OrangeOnColorA; bodyColorB = OrangeOnColorB; shadeColorA = OrangeOnShadeColorA; shadeColorB = OrangeOnShadeColorB; borderColor = OrangeOnBorderColor;
                     }
                 }
                 else
                 {
                     if (lightColor == _LightColor.Red)
                     {
-                        c1 = RedOffColorA; c2 = RedOffColorB; c3 = RedOffShadeColorA; c4 = RedOffShadeColorB; c5 = RedOffBorderColor;
+                        bodyColorA = RedOffColorA; bodyColorB = RedOffColorB; shadeColorA = RedOffShadeColorA; shadeColorB = RedOffShadeColorB; borderColor = RedOffBorderColor;
                     }
                     else if (lightColor == _LightColor.Green)
                     {
-                        c1 = GreenOffColorA; c2 = GreenOffColorB; c3 = GreenOffShadeColorA; c4 = GreenOffShadeColorB; c5 = GreenOffBorderColor;
+                        bodyColorA = GreenOffColorA; bodyColorB = GreenOffColorB; shadeColorA = GreenOffShadeColorA; shadeColorB = GreenOffShadeColorB; borderColor = GreenOffBorderColor;
                     }
                     else if (lightColor == _LightColor.Blue)
                     {
-                        c1 = BlueOffColorA; c2 = BlueOffColorB; c3 = BlueOffShadeColorA; c4 = BlueOffShadeColorB; c5 = BlueOffBorderColor;
+                        bodyColorA = BlueOffColorA; bodyColorB = BlueOffColorB; shadeColorA = BlueOffShadeColorA; shadeColorB = BlueOffShadeColorB; borderColor = BlueOffBorderColor;
                     }
                     else
                     {
-                        c1 = OrangeOffColorA; c2 = OrangeOffColorB; c3 = OrangeOffShadeColorA; c4 = OrangeOffShadeColorB; c5 = OrangeOffBorderColor;
+                        bodyColorA = OrangeOffColorA; bodyColorB = OrangeOffColorB; shadeColorA = OrangeOffShadeColorA; shadeColorB = OrangeOffShadeColorB; borderColor = OrangeOffBorderColor;
                     }
                 }
 
                 // Same two-band layout as the enabled branch: shade A to shade B across the top
                 // half, then body B to body A below.
-                LinearGradientBrush LGBSb1_0 = new LinearGradientBrush(new Point(0, 0), new Point(0, Height / 2), c3, c4);
-                e.Graphics.FillPath(LGBSb1_0, GradientPathTop);
-                LGBSb1_0.Dispose();
-                LinearGradientBrush LGBSb1_1 = new LinearGradientBrush(new Point(0, Height / 2 - 2), new Point(0, Height), c2, c1);
-                e.Graphics.FillPath(LGBSb1_1, GradientPathBottom);
-                LGBSb1_1.Dispose();
+                LinearGradientBrush topBrush = new LinearGradientBrush(new Point(0, 0), new Point(0, Height / 2), shadeColorA, shadeColorB);
+                e.Graphics.FillPath(topBrush, GradientPathTop);
+                topBrush.Dispose();
+                LinearGradientBrush bottomBrush = new LinearGradientBrush(new Point(0, Height / 2 - 2), new Point(0, Height), bodyColorB, bodyColorA);
+                e.Graphics.FillPath(bottomBrush, GradientPathBottom);
+                bottomBrush.Dispose();
 
-                Pen ROPPen = new Pen(c5, 1);
-                e.Graphics.DrawPath(ROPPen, GradientPath);
-                ROPPen.Dispose();
+                Pen borderPen = new Pen(borderColor, 1);
+                e.Graphics.DrawPath(borderPen, GradientPath);
+                borderPen.Dispose();
 
                 using (SolidBrush textBrush = new SolidBrush(ForeColor)) { e.Graphics.DrawString(_Text, Font, textBrush, tx, ty); }
             }

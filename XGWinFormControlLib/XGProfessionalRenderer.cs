@@ -15,16 +15,12 @@ namespace XGWinFormControlLib
 
         protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
         {
-            Color w = Color.FromArgb(255, 255, 255);
-            Color h = Color.FromArgb(246, 246, 246);
-            Color mn = Color.FromArgb(245, 245, 245);
-            Color shadowSpace = Color.FromArgb(150, 150, 150);
+            Color topColor = Color.FromArgb(255, 255, 255);
+            Color upperMidColor = Color.FromArgb(246, 246, 246);
+            Color lowerMidColor = Color.FromArgb(245, 245, 245);
+            Color shadowColor = Color.FromArgb(150, 150, 150);
 
-            Color BaseColor = this.baseColor;
-            Color StartColor = Color.FromArgb(BaseColor.R * 3 / 4, BaseColor.G * 3 / 4, BaseColor.B); //背景颜色的开始区域 的颜色       
-            Color EndColor = ControlPaint.DarkDark(BaseColor); //背景颜色的结束区域 的颜色       
-            Color LeftColor = ControlPaint.Light(BaseColor); //背景颜色的左区域 的颜色       
-            Color RightColor = ControlPaint.LightLight(BaseColor); //背景颜色的右区域 的颜色 
+            Color LeftColor = ControlPaint.Light(baseColor); //背景颜色的左区域 的颜色       
 
             // Horizontal
             if (e.AffectedBounds.Width > e.AffectedBounds.Height)
@@ -36,7 +32,7 @@ namespace XGWinFormControlLib
 
                 LinearGradientBrush brshGrd_H = new LinearGradientBrush(
                     new Point(0, 0),
-                    new Point(0, e.AffectedBounds.Height / 2), w, h);
+                    new Point(0, e.AffectedBounds.Height / 2), topColor, upperMidColor);
                 e.Graphics.FillRectangle(brshGrd_H, rectA);
                 brshGrd_H.Dispose();
 
@@ -44,7 +40,7 @@ namespace XGWinFormControlLib
                 // without a visible line.
                 LinearGradientBrush brshGrd_H2 = new LinearGradientBrush(
                     new Point(0, e.AffectedBounds.Height / 2 - 1),
-                    new Point(0, e.AffectedBounds.Height), mn, shadowSpace);
+                    new Point(0, e.AffectedBounds.Height), lowerMidColor, shadowColor);
                 e.Graphics.FillRectangle(brshGrd_H2, rectB);
                 brshGrd_H2.Dispose();
             }
@@ -63,7 +59,7 @@ namespace XGWinFormControlLib
 
                 LinearGradientBrush brshGrd_H2 = new LinearGradientBrush(
                     new Point(0, e.AffectedBounds.Height / 2 - 1),
-                    new Point(0, e.AffectedBounds.Height), LeftColor, BaseColor);
+                    new Point(0, e.AffectedBounds.Height), LeftColor, baseColor);
                 e.Graphics.FillRectangle(brshGrd_H2, rectB);
                 brshGrd_H2.Dispose();
             }

@@ -126,12 +126,12 @@ namespace XGWinFormControlLib
         public _States _State = _States.Normal;
 
         /// <summary>
-        /// These are the symbol paths built in OnPaint. d holds the second piece for Pause, Home
-        /// and Focus and stays empty for every other type.
+        /// These are the symbol paths built in OnPaint. secondSymbolPath holds the second piece for
+        /// Pause, Home and Focus and stays empty for every other type.
         /// </summary>
-        protected GraphicsPath c;
+        protected GraphicsPath symbolPath;
 
-        protected GraphicsPath d;
+        protected GraphicsPath secondSymbolPath;
 
         bool _Highlighted = false;
         [CategoryAttribute("ColorButton"), Description("Highlighted")]
@@ -533,12 +533,13 @@ namespace XGWinFormControlLib
                     e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                     break;
             }
-            // c and d are rebuilt on every paint because the Clicked branch moves them in place
-            // with Transform. Reusing them across paints would let the 1-pixel press offset pile
-            // up with each repaint. The previous paint's paths are released first.
-            if (c != null) { c.Dispose(); d.Dispose(); }
-            c = new GraphicsPath();
-            d = new GraphicsPath();
+            // symbolPath and secondSymbolPath are rebuilt on every paint because the Clicked branch
+            // moves them in place with Transform. Reusing them across paints would let the 1-pixel
+            // press offset pile up with each repaint. The previous paint's paths are released
+            // first.
+            if (symbolPath != null) { symbolPath.Dispose(); secondSymbolPath.Dispose(); }
+            symbolPath = new GraphicsPath();
+            secondSymbolPath = new GraphicsPath();
 
             int s; // size of the symbol
             switch (_Type)
@@ -548,64 +549,64 @@ namespace XGWinFormControlLib
                     // 27. The triangle is nudged right by width / 20 (7 px at 144 wide) and up by
                     // height / 30 (2 px at 64 high).
                     s = minsize / 7 * 3;
-                    c.AddLine(width / 2 - s / 2 + width / 20, height / 2 - s / 2 - height / 30, width / 2 + s / 2 + width / 20, height / 2 - height / 30);
-                    c.AddLine(width / 2 + s / 2 + width / 20, height / 2 - height / 30, width / 2 - s / 2 + width / 20, height / 2 + s / 2 - height / 30);
-                    c.AddLine(width / 2 - s / 2 + width / 20, height / 2 + s / 2 - height / 30, width / 2 - s / 2 + width / 20, height / 2 - s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2 + width / 20, height / 2 - s / 2 - height / 30, width / 2 + s / 2 + width / 20, height / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 + s / 2 + width / 20, height / 2 - height / 30, width / 2 - s / 2 + width / 20, height / 2 + s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2 + width / 20, height / 2 + s / 2 - height / 30, width / 2 - s / 2 + width / 20, height / 2 - s / 2 - height / 30);
                     break;
                 case SpecialButtonTypes.Stop:
                     // Each half-side is s / 2, so s = 21 gives a 20 px square centred 2 px above
                     // the middle at 64 high.
                     s = minsize / 3;
-                    c.AddLine(width / 2 - s / 2, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 - s / 2 - height / 30);
-                    c.AddLine(width / 2 + s / 2, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 + s / 2 - height / 30);
-                    c.AddLine(width / 2 + s / 2, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 + s / 2 - height / 30);
-                    c.AddLine(width / 2 - s / 2, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 - s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 - s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 + s / 2, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 + s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 + s / 2, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 + s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 - s / 2 - height / 30);
                     break;
                 case SpecialButtonTypes.Pause:
                     s = minsize / 3;
                     // Each bar is s / 3 wide and the gap is what remains. With s = 21 that gives
                     // two 7 px bars 7 px apart.
-                    c.AddLine(width / 2 - s / 2, height / 2 - s / 2 - height / 30, width / 2 - s / 2 + s / 3, height / 2 - s / 2 - height / 30);
-                    c.AddLine(width / 2 - s / 2 + s / 3, height / 2 - s / 2 - height / 30, width / 2 - s / 2 + s / 3, height / 2 + s / 2 - height / 30);
-                    c.AddLine(width / 2 - s / 2 + s / 3, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 + s / 2 - height / 30);
-                    c.AddLine(width / 2 - s / 2, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 - s / 2 - height / 30);
-                    // The second bar goes into its own path. More AddLine calls on c would chain
-                    // onto the first bar's outline and join both bars into one figure.
-                    d.AddLine(width / 2 + s / 2 - s / 3, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 - s / 2 - height / 30);
-                    d.AddLine(width / 2 + s / 2, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 + s / 2 - height / 30);
-                    d.AddLine(width / 2 + s / 2, height / 2 + s / 2 - height / 30, width / 2 + s / 2 - s / 3, height / 2 + s / 2 - height / 30);
-                    d.AddLine(width / 2 + s / 2 - s / 3, height / 2 + s / 2 - height / 30, width / 2 + s / 2 - s / 3, height / 2 - s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2, height / 2 - s / 2 - height / 30, width / 2 - s / 2 + s / 3, height / 2 - s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2 + s / 3, height / 2 - s / 2 - height / 30, width / 2 - s / 2 + s / 3, height / 2 + s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2 + s / 3, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 + s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 - s / 2 - height / 30);
+                    // The second bar goes into its own path. More AddLine calls on symbolPath would
+                    // chain onto the first bar's outline and join both bars into one figure.
+                    secondSymbolPath.AddLine(width / 2 + s / 2 - s / 3, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 - s / 2 - height / 30);
+                    secondSymbolPath.AddLine(width / 2 + s / 2, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 + s / 2 - height / 30);
+                    secondSymbolPath.AddLine(width / 2 + s / 2, height / 2 + s / 2 - height / 30, width / 2 + s / 2 - s / 3, height / 2 + s / 2 - height / 30);
+                    secondSymbolPath.AddLine(width / 2 + s / 2 - s / 3, height / 2 + s / 2 - height / 30, width / 2 + s / 2 - s / 3, height / 2 - s / 2 - height / 30);
                     break;
                 case SpecialButtonTypes.Right:
                     // This is the same right-pointing triangle as Go but smaller: 64 / 5 * 2 = 24.
                     s = minsize / 5 * 2;
-                    c.AddLine(width / 2 - s / 2 + width / 20, height / 2 - s / 2 - height / 30, width / 2 + s / 2 + width / 20, height / 2 - height / 30);
-                    c.AddLine(width / 2 + s / 2 + width / 20, height / 2 - height / 30, width / 2 - s / 2 + width / 20, height / 2 + s / 2 - height / 30);
-                    c.AddLine(width / 2 - s / 2 + width / 20, height / 2 + s / 2 - height / 30, width / 2 - s / 2 + width / 20, height / 2 - s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2 + width / 20, height / 2 - s / 2 - height / 30, width / 2 + s / 2 + width / 20, height / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 + s / 2 + width / 20, height / 2 - height / 30, width / 2 - s / 2 + width / 20, height / 2 + s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2 + width / 20, height / 2 + s / 2 - height / 30, width / 2 - s / 2 + width / 20, height / 2 - s / 2 - height / 30);
                     break;
                 case SpecialButtonTypes.Left:
                     s = minsize / 5 * 2;
                     // This mirrors Right with the tip on the left, nudged left by width / 30
                     // instead of right.
-                    c.AddLine(width / 2 - s / 2 - width / 30, height / 2 - height / 30, width / 2 + s / 2 - width / 30, height / 2 - s / 2 - height / 30);
-                    c.AddLine(width / 2 + s / 2 - width / 30, height / 2 - s / 2 - height / 30, width / 2 + s / 2 - width / 30, height / 2 + s / 2 - height / 30);
-                    c.AddLine(width / 2 + s / 2 - width / 30, height / 2 + s / 2 - height / 30, width / 2 - s / 2 - width / 30, height / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 - s / 2 - width / 30, height / 2 - height / 30, width / 2 + s / 2 - width / 30, height / 2 - s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 + s / 2 - width / 30, height / 2 - s / 2 - height / 30, width / 2 + s / 2 - width / 30, height / 2 + s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2 + s / 2 - width / 30, height / 2 + s / 2 - height / 30, width / 2 - s / 2 - width / 30, height / 2 - height / 30);
                     break;
                 case SpecialButtonTypes.Up:
                     s = minsize / 5 * 2;
                     // The base is raised by height / 15 but the apex only by height / 30, so the
                     // triangle is shorter than s. At 64 high, s = 24 gives 22 px.
-                    c.AddLine(width / 2 - s / 2, height / 2 + s / 2 - height / 15, width / 2, height / 2 - s / 2 - height / 30);
-                    c.AddLine(width / 2, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 + s / 2 - height / 15);
-                    c.AddLine(width / 2 + s / 2, height / 2 + s / 2 - height / 15, width / 2 - s / 2, height / 2 + s / 2 - height / 15);
+                    symbolPath.AddLine(width / 2 - s / 2, height / 2 + s / 2 - height / 15, width / 2, height / 2 - s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2, height / 2 - s / 2 - height / 30, width / 2 + s / 2, height / 2 + s / 2 - height / 15);
+                    symbolPath.AddLine(width / 2 + s / 2, height / 2 + s / 2 - height / 15, width / 2 - s / 2, height / 2 + s / 2 - height / 15);
                     break;
                 case SpecialButtonTypes.Down:
                     s = minsize / 5 * 2;
                     // Only the tip is raised, by height / 30, and the flat top edge stays at
                     // height / 2 - s / 2.
-                    c.AddLine(width / 2 - s / 2, height / 2 - s / 2, width / 2 + s / 2, height / 2 - s / 2);
-                    c.AddLine(width / 2 + s / 2, height / 2 - s / 2, width / 2, height / 2 + s / 2 - height / 30);
-                    c.AddLine(width / 2, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 - s / 2);
+                    symbolPath.AddLine(width / 2 - s / 2, height / 2 - s / 2, width / 2 + s / 2, height / 2 - s / 2);
+                    symbolPath.AddLine(width / 2 + s / 2, height / 2 - s / 2, width / 2, height / 2 + s / 2 - height / 30);
+                    symbolPath.AddLine(width / 2, height / 2 + s / 2 - height / 30, width / 2 - s / 2, height / 2 - s / 2);
                     break;
                 case SpecialButtonTypes.Home:
                     s = minsize / 3;
@@ -614,38 +615,39 @@ namespace XGWinFormControlLib
                     // slope to the chimney, round the chimney, on to the right eave, and back
                     // along the eave line. With s = 21 the eaves sit s / 6 = 3 px above the
                     // centre.
-                    c.AddLine(width / 2 - s / 2, height / 2 - s / 6, width / 2, height / 2 - s / 2);
-                    c.AddLine(width / 2, height / 2 - s / 2, width / 2 + s / 6, height / 2 - s / 2 + s / 9);
-                    c.AddLine(width / 2 + s / 6, height / 2 - s / 2 + s / 9, width / 2 + s / 6, height / 2 - s / 2);
-                    c.AddLine(width / 2 + s / 6, height / 2 - s / 2, width / 2 + s / 3, height / 2 - s / 2);
-                    c.AddLine(width / 2 + s / 3, height / 2 - s / 2, width / 2 + s / 3, height / 2 - s / 2 + s / 9 * 2);
-                    c.AddLine(width / 2 + s / 3, height / 2 - s / 2 + s / 9 * 2, width / 2 + s / 2, height / 2 - s / 6);
-                    c.AddLine(width / 2 + s / 2, height / 2 - s / 6, width / 2 - s / 2, height / 2 - s / 6);
+                    symbolPath.AddLine(width / 2 - s / 2, height / 2 - s / 6, width / 2, height / 2 - s / 2);
+                    symbolPath.AddLine(width / 2, height / 2 - s / 2, width / 2 + s / 6, height / 2 - s / 2 + s / 9);
+                    symbolPath.AddLine(width / 2 + s / 6, height / 2 - s / 2 + s / 9, width / 2 + s / 6, height / 2 - s / 2);
+                    symbolPath.AddLine(width / 2 + s / 6, height / 2 - s / 2, width / 2 + s / 3, height / 2 - s / 2);
+                    symbolPath.AddLine(width / 2 + s / 3, height / 2 - s / 2, width / 2 + s / 3, height / 2 - s / 2 + s / 9 * 2);
+                    symbolPath.AddLine(width / 2 + s / 3, height / 2 - s / 2 + s / 9 * 2, width / 2 + s / 2, height / 2 - s / 6);
+                    symbolPath.AddLine(width / 2 + s / 2, height / 2 - s / 6, width / 2 - s / 2, height / 2 - s / 6);
 
-                    // The body is kept in d so it stays a separate figure from the roof in c. Its
-                    // top sits s / 16 below the eaves. The notch in its bottom edge lies between s
-                    // / 8 * 4 and s / 8 * 6 left of width / 2 + s / 2, and is s / 3 high.
-                    d.AddLine(width / 2 - s / 2 + s / 10, height / 2 - s / 6 + s / 16, width / 2 + s / 2 - s / 10, height / 2 - s / 6 + s / 16);
-                    d.AddLine(width / 2 + s / 2 - s / 10, height / 2 - s / 6 + s / 16, width / 2 + s / 2 - s / 10, height / 2 + s / 2);
-                    d.AddLine(width / 2 + s / 2 - s / 10, height / 2 + s / 2, width / 2 + s / 2 - s / 8 * 4, height / 2 + s / 2);
-                    d.AddLine(width / 2 + s / 2 - s / 8 * 4, height / 2 + s / 2, width / 2 + s / 2 - s / 8 * 4, height / 2 + s / 2 - s / 3);
-                    d.AddLine(width / 2 + s / 2 - s / 8 * 4, height / 2 + s / 2 - s / 3, width / 2 + s / 2 - s / 8 * 6, height / 2 + s / 2 - s / 3);
-                    d.AddLine(width / 2 + s / 2 - s / 8 * 6, height / 2 + s / 2 - s / 3, width / 2 + s / 2 - s / 8 * 6, height / 2 + s / 2);
-                    d.AddLine(width / 2 + s / 2 - s / 8 * 6, height / 2 + s / 2, width / 2 - s / 2 + s / 10, height / 2 + s / 2);
+                    // The body is kept in secondSymbolPath so it stays a separate figure from the
+                    // roof in symbolPath. Its top sits s / 16 below the eaves. The notch in its
+                    // bottom edge lies between s / 8 * 4 and s / 8 * 6 left of width / 2 + s / 2,
+                    // and is s / 3 high.
+                    secondSymbolPath.AddLine(width / 2 - s / 2 + s / 10, height / 2 - s / 6 + s / 16, width / 2 + s / 2 - s / 10, height / 2 - s / 6 + s / 16);
+                    secondSymbolPath.AddLine(width / 2 + s / 2 - s / 10, height / 2 - s / 6 + s / 16, width / 2 + s / 2 - s / 10, height / 2 + s / 2);
+                    secondSymbolPath.AddLine(width / 2 + s / 2 - s / 10, height / 2 + s / 2, width / 2 + s / 2 - s / 8 * 4, height / 2 + s / 2);
+                    secondSymbolPath.AddLine(width / 2 + s / 2 - s / 8 * 4, height / 2 + s / 2, width / 2 + s / 2 - s / 8 * 4, height / 2 + s / 2 - s / 3);
+                    secondSymbolPath.AddLine(width / 2 + s / 2 - s / 8 * 4, height / 2 + s / 2 - s / 3, width / 2 + s / 2 - s / 8 * 6, height / 2 + s / 2 - s / 3);
+                    secondSymbolPath.AddLine(width / 2 + s / 2 - s / 8 * 6, height / 2 + s / 2 - s / 3, width / 2 + s / 2 - s / 8 * 6, height / 2 + s / 2);
+                    secondSymbolPath.AddLine(width / 2 + s / 2 - s / 8 * 6, height / 2 + s / 2, width / 2 - s / 2 + s / 10, height / 2 + s / 2);
                     break;
                 case SpecialButtonTypes.Focus:
                     s = minsize / 3;
                     // The outer ring is inset by width / 18 and height / 18 on each side, so its
                     // shape follows the control's aspect ratio, not s alone. At 144×64, s = 21 and
                     // the ellipse is 21 - 16 = 5 wide by 21 - 7 = 14 tall.
-                    c.AddEllipse(width / 2 - s / 2 + width / 18, height / 2 - s / 2 + height / 18, s - width / 9, s - height / 9);
-                    c.AddLine(width / 2, height / 2 - s / 2, width / 2, height / 2 + s / 2);
-                    // The horizontal stroke goes into d, not c. An AddLine after the vertical line
-                    // in c would be joined to it by a connecting segment, whereas AddEllipse
-                    // always starts its own figure.
-                    d.AddLine(width / 2 - s / 2, height / 2, width / 2 + s / 2, height / 2);
+                    symbolPath.AddEllipse(width / 2 - s / 2 + width / 18, height / 2 - s / 2 + height / 18, s - width / 9, s - height / 9);
+                    symbolPath.AddLine(width / 2, height / 2 - s / 2, width / 2, height / 2 + s / 2);
+                    // The horizontal stroke goes into secondSymbolPath, not symbolPath. An AddLine
+                    // after the vertical line in symbolPath would be joined to it by a connecting
+                    // segment, whereas AddEllipse always starts its own figure.
+                    secondSymbolPath.AddLine(width / 2 - s / 2, height / 2, width / 2 + s / 2, height / 2);
                     // The centre dot is s / 5 across, which is 4 px when s = 21.
-                    c.AddEllipse(width / 2 - s / 10, height / 2 - s / 10, s / 5, s / 5);
+                    symbolPath.AddEllipse(width / 2 - s / 10, height / 2 - s / 10, s / 5, s / 5);
                     break;
                 case SpecialButtonTypes.None:
                     break;
@@ -665,10 +667,9 @@ namespace XGWinFormControlLib
             GraphicsPath topHalf = GetRoundCornerRectTop(baseRect, _RectCornerRoundness);
             GraphicsPath bottomHalf = GetRoundCornerRectBottom(baseRect, _RectCornerRoundness);
 
-            int width1 = ClientRectangle.Width;
             // A zero-width client area, or one under 2 pixels high where the top gradient would
             // have no length, paints nothing, not even the background.
-            if (width1 == 0 || this.Height < 2)
+            if (width == 0 || this.Height < 2)
             {
                 path.Dispose(); topHalf.Dispose(); bottomHalf.Dispose();
                 return;
@@ -704,58 +705,58 @@ namespace XGWinFormControlLib
                     case SpecialButtonTypes.Go:
 
                         SolidBrush fillbrush = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrush, c);
+                        e.Graphics.FillPath(fillbrush, symbolPath);
                         fillbrush.Dispose();
                         break;
                     case SpecialButtonTypes.Stop:
 
                         SolidBrush fillbrushk = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushk, c);
+                        e.Graphics.FillPath(fillbrushk, symbolPath);
                         fillbrushk.Dispose();
                         break;
                     case SpecialButtonTypes.Pause:
 
                         SolidBrush fillbrusha = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrusha, c);
-                        e.Graphics.FillPath(fillbrusha, d);
+                        e.Graphics.FillPath(fillbrusha, symbolPath);
+                        e.Graphics.FillPath(fillbrusha, secondSymbolPath);
                         fillbrusha.Dispose();
                         break;
                     case SpecialButtonTypes.Right:
 
                         SolidBrush fillbrushl = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushl, c);
+                        e.Graphics.FillPath(fillbrushl, symbolPath);
                         fillbrushl.Dispose();
                         break;
                     case SpecialButtonTypes.Left:
 
                         SolidBrush fillbrushs = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushs, c);
+                        e.Graphics.FillPath(fillbrushs, symbolPath);
                         fillbrushs.Dispose();
                         break;
                     case SpecialButtonTypes.Up:
 
                         SolidBrush fillbrushf = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushf, c);
+                        e.Graphics.FillPath(fillbrushf, symbolPath);
                         fillbrushf.Dispose();
                         break;
                     case SpecialButtonTypes.Down:
 
                         SolidBrush fillbrushd = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushd, c);
+                        e.Graphics.FillPath(fillbrushd, symbolPath);
                         fillbrushd.Dispose();
                         break;
                     case SpecialButtonTypes.Home:
 
                         SolidBrush fillbrushsa = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushsa, c);
-                        e.Graphics.FillPath(fillbrushsa, d);
+                        e.Graphics.FillPath(fillbrushsa, symbolPath);
+                        e.Graphics.FillPath(fillbrushsa, secondSymbolPath);
                         fillbrushsa.Dispose();
                         break;
                     case SpecialButtonTypes.Focus:
                         // Focus is drawn as outlines with pen width t. Every other symbol is
                         // filled with ForeColor.
-                        using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
-                        using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
+                        using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, symbolPath); }
+                        using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, secondSymbolPath); }
 
                         break;
                 }
@@ -789,49 +790,49 @@ namespace XGWinFormControlLib
                             break;
                         case SpecialButtonTypes.Go:
                             SolidBrush fillbrush = new SolidBrush(this.ForeColor);
-                            e.Graphics.FillPath(fillbrush, c);
+                            e.Graphics.FillPath(fillbrush, symbolPath);
                             fillbrush.Dispose();
                             break;
                         case SpecialButtonTypes.Stop:
                             SolidBrush fillbrush1 = new SolidBrush(this.ForeColor);
-                            e.Graphics.FillPath(fillbrush1, c);
+                            e.Graphics.FillPath(fillbrush1, symbolPath);
                             fillbrush1.Dispose();
                             break;
                         case SpecialButtonTypes.Pause:
                             SolidBrush fillbrush2 = new SolidBrush(this.ForeColor);
-                            e.Graphics.FillPath(fillbrush2, c);
-                            e.Graphics.FillPath(fillbrush2, d);
+                            e.Graphics.FillPath(fillbrush2, symbolPath);
+                            e.Graphics.FillPath(fillbrush2, secondSymbolPath);
                             fillbrush2.Dispose();
                             break;
                         case SpecialButtonTypes.Right:
                             SolidBrush fillbrush3 = new SolidBrush(this.ForeColor);
-                            e.Graphics.FillPath(fillbrush3, c);
+                            e.Graphics.FillPath(fillbrush3, symbolPath);
                             fillbrush3.Dispose();
                             break;
                         case SpecialButtonTypes.Left:
                             SolidBrush fillbrush4 = new SolidBrush(this.ForeColor);
-                            e.Graphics.FillPath(fillbrush4, c);
+                            e.Graphics.FillPath(fillbrush4, symbolPath);
                             fillbrush4.Dispose();
                             break;
                         case SpecialButtonTypes.Up:
                             SolidBrush fillbrush5 = new SolidBrush(this.ForeColor);
-                            e.Graphics.FillPath(fillbrush5, c);
+                            e.Graphics.FillPath(fillbrush5, symbolPath);
                             fillbrush5.Dispose();
                             break;
                         case SpecialButtonTypes.Down:
                             SolidBrush fillbrush6 = new SolidBrush(this.ForeColor);
-                            e.Graphics.FillPath(fillbrush6, c);
+                            e.Graphics.FillPath(fillbrush6, symbolPath);
                             fillbrush6.Dispose();
                             break;
                         case SpecialButtonTypes.Home:
                             SolidBrush fillbrush7 = new SolidBrush(this.ForeColor);
-                            e.Graphics.FillPath(fillbrush7, c);
-                            e.Graphics.FillPath(fillbrush7, d);
+                            e.Graphics.FillPath(fillbrush7, symbolPath);
+                            e.Graphics.FillPath(fillbrush7, secondSymbolPath);
                             fillbrush7.Dispose();
                             break;
                         case SpecialButtonTypes.Focus:
-                            using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
-                            using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
+                            using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, symbolPath); }
+                            using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, secondSymbolPath); }
                             break;
                     }
 
@@ -887,49 +888,49 @@ namespace XGWinFormControlLib
                                     break;
                                 case SpecialButtonTypes.Go:
                                     SolidBrush fillbrush = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush, c);
+                                    e.Graphics.FillPath(fillbrush, symbolPath);
                                     fillbrush.Dispose();
                                     break;
                                 case SpecialButtonTypes.Stop:
                                     SolidBrush fillbrush1 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush1, c);
+                                    e.Graphics.FillPath(fillbrush1, symbolPath);
                                     fillbrush1.Dispose();
                                     break;
                                 case SpecialButtonTypes.Pause:
                                     SolidBrush fillbrush2 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush2, c);
-                                    e.Graphics.FillPath(fillbrush2, d);
+                                    e.Graphics.FillPath(fillbrush2, symbolPath);
+                                    e.Graphics.FillPath(fillbrush2, secondSymbolPath);
                                     fillbrush2.Dispose();
                                     break;
                                 case SpecialButtonTypes.Right:
                                     SolidBrush fillbrush3 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush3, c);
+                                    e.Graphics.FillPath(fillbrush3, symbolPath);
                                     fillbrush3.Dispose();
                                     break;
                                 case SpecialButtonTypes.Left:
                                     SolidBrush fillbrush4 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush4, c);
+                                    e.Graphics.FillPath(fillbrush4, symbolPath);
                                     fillbrush4.Dispose();
                                     break;
                                 case SpecialButtonTypes.Up:
                                     SolidBrush fillbrush5 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush5, c);
+                                    e.Graphics.FillPath(fillbrush5, symbolPath);
                                     fillbrush5.Dispose();
                                     break;
                                 case SpecialButtonTypes.Down:
                                     SolidBrush fillbrush6 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush6, c);
+                                    e.Graphics.FillPath(fillbrush6, symbolPath);
                                     fillbrush6.Dispose();
                                     break;
                                 case SpecialButtonTypes.Home:
                                     SolidBrush fillbrush7 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush7, c);
-                                    e.Graphics.FillPath(fillbrush7, d);
+                                    e.Graphics.FillPath(fillbrush7, symbolPath);
+                                    e.Graphics.FillPath(fillbrush7, secondSymbolPath);
                                     fillbrush7.Dispose();
                                     break;
                                 case SpecialButtonTypes.Focus:
-                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
-                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, symbolPath); }
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, secondSymbolPath); }
                                     break;
                             }
                             #endregion
@@ -955,49 +956,49 @@ namespace XGWinFormControlLib
                                     break;
                                 case SpecialButtonTypes.Go:
                                     SolidBrush fillbrush = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush, c);
+                                    e.Graphics.FillPath(fillbrush, symbolPath);
                                     fillbrush.Dispose();
                                     break;
                                 case SpecialButtonTypes.Stop:
                                     SolidBrush fillbrush1 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush1, c);
+                                    e.Graphics.FillPath(fillbrush1, symbolPath);
                                     fillbrush1.Dispose();
                                     break;
                                 case SpecialButtonTypes.Pause:
                                     SolidBrush fillbrush2 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush2, c);
-                                    e.Graphics.FillPath(fillbrush2, d);
+                                    e.Graphics.FillPath(fillbrush2, symbolPath);
+                                    e.Graphics.FillPath(fillbrush2, secondSymbolPath);
                                     fillbrush2.Dispose();
                                     break;
                                 case SpecialButtonTypes.Right:
                                     SolidBrush fillbrush3 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush3, c);
+                                    e.Graphics.FillPath(fillbrush3, symbolPath);
                                     fillbrush3.Dispose();
                                     break;
                                 case SpecialButtonTypes.Left:
                                     SolidBrush fillbrush4 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush4, c);
+                                    e.Graphics.FillPath(fillbrush4, symbolPath);
                                     fillbrush4.Dispose();
                                     break;
                                 case SpecialButtonTypes.Up:
                                     SolidBrush fillbrush5 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush5, c);
+                                    e.Graphics.FillPath(fillbrush5, symbolPath);
                                     fillbrush5.Dispose();
                                     break;
                                 case SpecialButtonTypes.Down:
                                     SolidBrush fillbrush6 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush6, c);
+                                    e.Graphics.FillPath(fillbrush6, symbolPath);
                                     fillbrush6.Dispose();
                                     break;
                                 case SpecialButtonTypes.Home:
                                     SolidBrush fillbrush7 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush7, c);
-                                    e.Graphics.FillPath(fillbrush7, d);
+                                    e.Graphics.FillPath(fillbrush7, symbolPath);
+                                    e.Graphics.FillPath(fillbrush7, secondSymbolPath);
                                     fillbrush7.Dispose();
                                     break;
                                 case SpecialButtonTypes.Focus:
-                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
-                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, symbolPath); }
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, secondSymbolPath); }
                                     break;
                             }
 
@@ -1025,90 +1026,91 @@ namespace XGWinFormControlLib
                                     using (SolidBrush textBrush = new SolidBrush(this.ForeColor)) { e.Graphics.DrawString(_Text, this.Font, textBrush, textx + 1, texty + 1); }
                                     break;
                                 case SpecialButtonTypes.Go:
-                                    // Transform rewrites c's own points. The offset does not carry
-                                    // over because c is recreated at the start of every paint.
+                                    // Transform rewrites symbolPath's own points. The offset does
+                                    // not carry over because symbolPath is recreated at the start
+                                    // of every paint.
                                     Matrix offset = new Matrix();
                                     offset.Translate(0, 1);
-                                    c.Transform(offset);
+                                    symbolPath.Transform(offset);
                                     SolidBrush fillbrush = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush, c);
+                                    e.Graphics.FillPath(fillbrush, symbolPath);
                                     fillbrush.Dispose();
                                     offset.Dispose();
                                     break;
                                 case SpecialButtonTypes.Stop:
                                     Matrix offset1 = new Matrix();
                                     offset1.Translate(0, 1);
-                                    c.Transform(offset1);
+                                    symbolPath.Transform(offset1);
                                     SolidBrush fillbrush1 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush1, c);
+                                    e.Graphics.FillPath(fillbrush1, symbolPath);
                                     fillbrush1.Dispose();
                                     offset1.Dispose();
                                     break;
                                 case SpecialButtonTypes.Pause:
                                     Matrix offset3 = new Matrix();
                                     offset3.Translate(0, 1);
-                                    c.Transform(offset3);
-                                    d.Transform(offset3);
+                                    symbolPath.Transform(offset3);
+                                    secondSymbolPath.Transform(offset3);
                                     SolidBrush fillbrush2 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush2, c);
-                                    e.Graphics.FillPath(fillbrush2, d);
+                                    e.Graphics.FillPath(fillbrush2, symbolPath);
+                                    e.Graphics.FillPath(fillbrush2, secondSymbolPath);
                                     fillbrush2.Dispose();
                                     offset3.Dispose();
                                     break;
                                 case SpecialButtonTypes.Right:
                                     Matrix offset5 = new Matrix();
                                     offset5.Translate(0, 1);
-                                    c.Transform(offset5);
+                                    symbolPath.Transform(offset5);
                                     SolidBrush fillbrush3 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush3, c);
+                                    e.Graphics.FillPath(fillbrush3, symbolPath);
                                     fillbrush3.Dispose();
                                     offset5.Dispose();
                                     break;
                                 case SpecialButtonTypes.Left:
                                     Matrix offset6 = new Matrix();
                                     offset6.Translate(0, 1);
-                                    c.Transform(offset6);
+                                    symbolPath.Transform(offset6);
                                     SolidBrush fillbrush4 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush4, c);
+                                    e.Graphics.FillPath(fillbrush4, symbolPath);
                                     fillbrush4.Dispose();
                                     offset6.Dispose();
                                     break;
                                 case SpecialButtonTypes.Up:
                                     Matrix offset7 = new Matrix();
                                     offset7.Translate(0, 1);
-                                    c.Transform(offset7);
+                                    symbolPath.Transform(offset7);
                                     SolidBrush fillbrush5 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush5, c);
+                                    e.Graphics.FillPath(fillbrush5, symbolPath);
                                     fillbrush5.Dispose();
                                     offset7.Dispose();
                                     break;
                                 case SpecialButtonTypes.Down:
                                     Matrix offset8 = new Matrix();
                                     offset8.Translate(0, 1);
-                                    c.Transform(offset8);
+                                    symbolPath.Transform(offset8);
                                     SolidBrush fillbrush6 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush6, c);
+                                    e.Graphics.FillPath(fillbrush6, symbolPath);
                                     fillbrush6.Dispose();
                                     offset8.Dispose();
                                     break;
                                 case SpecialButtonTypes.Home:
                                     Matrix offset9 = new Matrix();
                                     offset9.Translate(0, 1);
-                                    c.Transform(offset9);
-                                    d.Transform(offset9);
+                                    symbolPath.Transform(offset9);
+                                    secondSymbolPath.Transform(offset9);
                                     SolidBrush fillbrush7 = new SolidBrush(this.ForeColor);
-                                    e.Graphics.FillPath(fillbrush7, c);
-                                    e.Graphics.FillPath(fillbrush7, d);
+                                    e.Graphics.FillPath(fillbrush7, symbolPath);
+                                    e.Graphics.FillPath(fillbrush7, secondSymbolPath);
                                     fillbrush7.Dispose();
                                     offset9.Dispose();
                                     break;
                                 case SpecialButtonTypes.Focus:
                                     Matrix offset10 = new Matrix();
                                     offset10.Translate(0, 1);
-                                    c.Transform(offset10);
-                                    d.Transform(offset10);
-                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, c); }
-                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, d); }
+                                    symbolPath.Transform(offset10);
+                                    secondSymbolPath.Transform(offset10);
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, symbolPath); }
+                                    using (Pen pen = new Pen(this.ForeColor, t)) { e.Graphics.DrawPath(pen, secondSymbolPath); }
                                     offset10.Dispose();
                                     break;
                             }
