@@ -710,47 +710,47 @@ namespace XGWinFormControlLib
                         break;
                     case SpecialButtonTypes.Stop:
 
-                        SolidBrush fillbrushk = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushk, symbolPath);
-                        fillbrushk.Dispose();
+                        SolidBrush fillbrush1 = new SolidBrush(this.ForeColor);
+                        e.Graphics.FillPath(fillbrush1, symbolPath);
+                        fillbrush1.Dispose();
                         break;
                     case SpecialButtonTypes.Pause:
 
-                        SolidBrush fillbrusha = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrusha, symbolPath);
-                        e.Graphics.FillPath(fillbrusha, secondSymbolPath);
-                        fillbrusha.Dispose();
+                        SolidBrush fillbrush2 = new SolidBrush(this.ForeColor);
+                        e.Graphics.FillPath(fillbrush2, symbolPath);
+                        e.Graphics.FillPath(fillbrush2, secondSymbolPath);
+                        fillbrush2.Dispose();
                         break;
                     case SpecialButtonTypes.Right:
 
-                        SolidBrush fillbrushl = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushl, symbolPath);
-                        fillbrushl.Dispose();
+                        SolidBrush fillbrush3 = new SolidBrush(this.ForeColor);
+                        e.Graphics.FillPath(fillbrush3, symbolPath);
+                        fillbrush3.Dispose();
                         break;
                     case SpecialButtonTypes.Left:
 
-                        SolidBrush fillbrushs = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushs, symbolPath);
-                        fillbrushs.Dispose();
+                        SolidBrush fillbrush4 = new SolidBrush(this.ForeColor);
+                        e.Graphics.FillPath(fillbrush4, symbolPath);
+                        fillbrush4.Dispose();
                         break;
                     case SpecialButtonTypes.Up:
 
-                        SolidBrush fillbrushf = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushf, symbolPath);
-                        fillbrushf.Dispose();
+                        SolidBrush fillbrush5 = new SolidBrush(this.ForeColor);
+                        e.Graphics.FillPath(fillbrush5, symbolPath);
+                        fillbrush5.Dispose();
                         break;
                     case SpecialButtonTypes.Down:
 
-                        SolidBrush fillbrushd = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushd, symbolPath);
-                        fillbrushd.Dispose();
+                        SolidBrush fillbrush6 = new SolidBrush(this.ForeColor);
+                        e.Graphics.FillPath(fillbrush6, symbolPath);
+                        fillbrush6.Dispose();
                         break;
                     case SpecialButtonTypes.Home:
 
-                        SolidBrush fillbrushsa = new SolidBrush(this.ForeColor);
-                        e.Graphics.FillPath(fillbrushsa, symbolPath);
-                        e.Graphics.FillPath(fillbrushsa, secondSymbolPath);
-                        fillbrushsa.Dispose();
+                        SolidBrush fillbrush7 = new SolidBrush(this.ForeColor);
+                        e.Graphics.FillPath(fillbrush7, symbolPath);
+                        e.Graphics.FillPath(fillbrush7, secondSymbolPath);
+                        fillbrush7.Dispose();
                         break;
                     case SpecialButtonTypes.Focus:
                         // Focus is drawn as outlines with pen width t. Every other symbol is
