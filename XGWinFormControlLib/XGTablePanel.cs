@@ -103,8 +103,6 @@ namespace XGWinFormControlLib
                 // A zero Width or Height makes the Bitmap constructor throw.
                 if (_bitmap != null) { _bitmap.Dispose(); }
                 _bitmap = new Bitmap(this.Width, this.Height);
-                Color mainColor = this.BackColor;
-                ControlPaint.Dark(mainColor);
                 Graphics g = Graphics.FromImage(_bitmap);
                 g.DrawRectangle(Pens.Black, this.ClientRectangle);
 
@@ -143,24 +141,24 @@ namespace XGWinFormControlLib
                             {
                                 // One match draws both the vertical and the horizontal line at the
                                 // same offset.
-                                g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                             }
                         }
                         else if (GSize == GridSize.Small)
                         {
                             if (((i * 2) % resolution) == 0)
                             {
-                                g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                             }
                         }
                         else if (GSize == GridSize.Big)
                         {
                             if (((i) % (resolution * 2)) == 0)
                             {
-                                g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                             }
                         }
                     }
@@ -181,24 +179,24 @@ namespace XGWinFormControlLib
                             {
                                 if (i % (resolution / 0.254) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                             else if (GSize == GridSize.Mid)
                             {
                                 if (i % (resolution / 1.27) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                             else if (GSize == GridSize.Small)
                             {
                                 if (i % (resolution / 2.54) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                         }
@@ -208,24 +206,24 @@ namespace XGWinFormControlLib
                             {
                                 if (i % (resolution / 2.54) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                             else if (GSize == GridSize.Mid)
                             {
                                 if (i % (resolution / 3.81) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                             else if (GSize == GridSize.Small)
                             {
                                 if (i % (resolution / 5.08) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                         }
@@ -235,24 +233,24 @@ namespace XGWinFormControlLib
                             {
                                 if (i % (resolution / 2.54) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                             else if (GSize == GridSize.Mid)
                             {
                                 if (i % (resolution / 5.08) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                             else if (GSize == GridSize.Small)
                             {
                                 if (i % (resolution / 12.7) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                         }
@@ -262,24 +260,24 @@ namespace XGWinFormControlLib
                             {
                                 if (i % (resolution / 2.54) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                             else if (GSize == GridSize.Mid)
                             {
                                 if (i % (resolution / 12.7) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                             else if (GSize == GridSize.Small)
                             {
                                 if (i % (resolution / 25.4) <= 0.1)
                                 {
-                                    g.DrawLine(myPen1, (float)(i * GScale), (float)0, (float)(i * GScale), (float)this.Height);
-                                    g.DrawLine(myPen1, (float)0, (float)(i * GScale), (float)this.Width, (float)(i * GScale));
+                                    g.DrawLine(myPen1, (float)(i * GScale), 0, (float)(i * GScale), this.Height);
+                                    g.DrawLine(myPen1, 0, (float)(i * GScale), this.Width, (float)(i * GScale));
                                 }
                             }
                         }

@@ -128,7 +128,6 @@ namespace XGWinFormControlLib
                 if (_bitmap != null) { _bitmap.Dispose(); }
                 _bitmap = new Bitmap(this.Width, this.Height);
                 Color mainColor = this.BackColor;
-                ControlPaint.Dark(mainColor);
                 Graphics g = Graphics.FromImage(_bitmap);
                 g.DrawRectangle(Pens.Black, this.ClientRectangle);
 
@@ -164,24 +163,24 @@ namespace XGWinFormControlLib
                             g.DrawLine(myPen2, (float)(i * XScale), 0, (float)(i * XScale), this.Height);
                             // The number sits left of its tick, 12 px back or 14 from two digits
                             // on. It is 12 px above mid-height, clamped at 0.
-                            g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 14 : 12)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
+                            g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 14 : 12)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                             displayMark++;
                         }
                         else if (((i * 2) % resolution) == 0)
                         {
-                            g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 3), (float)(i * XScale), (float)this.Height);
+                            g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 3, (float)(i * XScale), this.Height);
                         }
                         else if (((i * 4) % resolution) == 0)
                         {
-                            g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 4), (float)(i * XScale), (float)this.Height);
+                            g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 4, (float)(i * XScale), this.Height);
                         }
                         else if (((i * 8) % resolution) == 0 && XScale >= 0.25)
                         {
-                            g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 6), (float)(i * XScale), (float)this.Height);
+                            g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 6, (float)(i * XScale), this.Height);
                         }
                         else if (((i * 16) % resolution) == 0 && XScale >= 0.5)
                         {
-                            g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 8), (float)(i * XScale), (float)this.Height);
+                            g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 8, (float)(i * XScale), this.Height);
                         }
                     }
                 }
@@ -199,53 +198,53 @@ namespace XGWinFormControlLib
                         {
                             if (i % (resolution / 0.254) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - (int)(this.Height / 1)), (float)(i * XScale), (float)this.Height);
-                                g.DrawString((displayMark * 10).ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark >= 1 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
+                                g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 1, (float)(i * XScale), this.Height);
+                                g.DrawString((displayMark * 10).ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark >= 1 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                                 displayMark++;
                             }
                             // A separate if: a labelled position also gets the short tick.
                             if (i % (resolution / 2.54) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 7), (float)(i * XScale), (float)this.Height);
+                                g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 7, (float)(i * XScale), this.Height);
                             }
                         }
                         else if (XScale >= 0.6 && XScale <= 1)
                         {
                             if (i % (resolution / 2.54) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 1), (float)(i * XScale), (float)this.Height);
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
+                                g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 1, (float)(i * XScale), this.Height);
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 5.08) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 4), (float)(i * XScale), (float)this.Height);
+                                g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 4, (float)(i * XScale), this.Height);
                             }
                         }
                         else if (XScale > 1 && XScale < 1.5)
                         {
                             if (i % (resolution / 2.54) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 1), (float)(i * XScale), (float)this.Height);
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
+                                g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 1, (float)(i * XScale), this.Height);
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 12.7) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 7), (float)(i * XScale), (float)this.Height);
+                                g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 7, (float)(i * XScale), this.Height);
                             }
                         }
                         else if (XScale >= 1.5)
                         {
                             if (i % (resolution / 2.54) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 1), (float)(i * XScale), (float)this.Height);
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (float)((this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0), labelFormat);
+                                g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 1, (float)(i * XScale), this.Height);
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 25.4) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(i * XScale), (float)(this.Height - this.Height / 7), (float)(i * XScale), (float)this.Height);
+                                g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 7, (float)(i * XScale), this.Height);
                             }
                         }
                     }

@@ -121,7 +121,6 @@ namespace XGWinFormControlLib
                 if (_bitmap != null) { _bitmap.Dispose(); }
                 _bitmap = new Bitmap(this.Width, this.Height);
                 Color mainColor = this.BackColor;
-                ControlPaint.Dark(mainColor);
                 Graphics g = Graphics.FromImage(_bitmap);
                 g.DrawRectangle(Pens.Black, this.ClientRectangle);
                 
@@ -153,27 +152,27 @@ namespace XGWinFormControlLib
                         // down to 1/8 of it.
                         if (i % resolution == 0)
                         {
-                            g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                            g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
                             // The label sits 12 px above its tick, near the middle, and is clamped
                             // to x = 0 on narrow rulers.
-                            g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
+                            g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                             displayMark++;
                         }
                         else if (((i * 2) % resolution) == 0)
                         {
-                            g.DrawLine(myPen2, (float)(this.Width - this.Width / 3), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                            g.DrawLine(myPen2, this.Width - this.Width / 3, (float)(i * YScale), this.Width, (float)(i * YScale));
                         }
                         else if (((i * 4) % resolution) == 0)
                         {
-                            g.DrawLine(myPen2, (float)(this.Width - this.Width / 4), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                            g.DrawLine(myPen2, this.Width - this.Width / 4, (float)(i * YScale), this.Width, (float)(i * YScale));
                         }
                         else if (((i * 8) % resolution) == 0 && YScale >= 0.25)
                         {
-                            g.DrawLine(myPen2, (float)(this.Width - this.Width / 6), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                            g.DrawLine(myPen2, this.Width - this.Width / 6, (float)(i * YScale), this.Width, (float)(i * YScale));
                         }
                         else if (((i * 16) % resolution) == 0 && YScale >= 0.5)
                         {
-                            g.DrawLine(myPen2, (float)(this.Width - this.Width / 8), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                            g.DrawLine(myPen2, this.Width - this.Width / 8, (float)(i * YScale), this.Width, (float)(i * YScale));
                         }
                     }
                 }
@@ -192,54 +191,54 @@ namespace XGWinFormControlLib
                         {
                             if (i % (resolution / 0.254) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
-                                g.DrawString((displayMark * 10).ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
+                                g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
+                                g.DrawString((displayMark * 10).ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             // A separate if, not else: a labelled position gets the short tick as
                             // well.
                             if (i % (resolution / 2.54) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(this.Width - this.Width / 5), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                                g.DrawLine(myPen2, this.Width - this.Width / 5, (float)(i * YScale), this.Width, (float)(i * YScale));
                             }
                         }
                         else if (YScale >= 0.6 && YScale <= 1)
                         {
                             if (i % (resolution / 2.54) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
+                                g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 5.08) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(this.Width - this.Width / 5), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                                g.DrawLine(myPen2, this.Width - this.Width / 5, (float)(i * YScale), this.Width, (float)(i * YScale));
                             }
                         }
                         else if (YScale > 1 && YScale < 1.5)
                         {
                             if (i % (resolution / 2.54) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
+                                g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 12.7) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(this.Width - this.Width / 5), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                                g.DrawLine(myPen2, this.Width - this.Width / 5, (float)(i * YScale), this.Width, (float)(i * YScale));
                             }
                         }
                         else if (YScale >= 1.5)
                         {
                             if (i % (resolution / 2.54) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(this.Width - this.Width / 1), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)((this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0), (float)(i * YScale - 12), labelFormat);
+                                g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
+                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 25.4) <= 0.1)
                             {
-                                g.DrawLine(myPen2, (float)(this.Width - this.Width / 5), (float)(i * YScale), (float)this.Width, (float)(i * YScale));
+                                g.DrawLine(myPen2, this.Width - this.Width / 5, (float)(i * YScale), this.Width, (float)(i * YScale));
                             }
                         }
                     }
