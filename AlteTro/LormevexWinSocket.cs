@@ -338,7 +338,6 @@ namespace AlteTro
                 return false;
             }
 
-            Encoding ascii = Encoding.ASCII;
             int bytesRecieved;
             try
             {
@@ -360,7 +359,7 @@ namespace AlteTro
                 }
                 // The whole buffer is decoded; bytesRecieved equals its length here because
                 // Receive was asked for exactly the queued bytes.
-                data = ascii.GetString(recvBytes);
+                data = Encoding.ASCII.GetString(recvBytes);
                 return true;
             }
             // A read with no data is still a success; only a closed connection or a SocketException

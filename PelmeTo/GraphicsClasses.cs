@@ -146,7 +146,7 @@ namespace PelmeTo
         /// </summary>
         public override int GetHashCode()
         {
-            return (int)Math.Sqrt((double)(x * x + y * y));
+            return (int)Math.Sqrt(x * x + y * y);
         }
     }//:EpPoint
 
@@ -212,7 +212,7 @@ namespace PelmeTo
         
         public override int GetHashCode()
         {
-            return (int) Math.Sqrt((double)(x*x + y*y));
+            return (int) Math.Sqrt(x*x + y*y);
         }
     }//:EpCurvePoint
 
@@ -286,7 +286,7 @@ namespace PelmeTo
         
         public override int GetHashCode()
         { 
-            return (int)Math.Sqrt((double)(ul.x * lr.x + ul.y * lr.y));
+            return (int)Math.Sqrt(ul.x * lr.x + ul.y * lr.y);
         }
         
         //return the absolute values
