@@ -141,7 +141,7 @@ namespace XGWinFormControlLib
 
                 Pen myPen2 = new Pen(ControlPaint.Dark(mainColor));
 
-                SolidBrush myThickNewBrush = new SolidBrush(ControlPaint.Dark(mainColor));
+                SolidBrush labelBrush = new SolidBrush(ControlPaint.Dark(mainColor));
                 // One font and format serve every label of this rebuild.
                 Font labelFont = new Font(FontFamily.GenericSerif, 8, FontStyle.Bold);
                 StringFormat labelFormat = new StringFormat();
@@ -163,7 +163,7 @@ namespace XGWinFormControlLib
                             g.DrawLine(myPen2, (float)(i * XScale), 0, (float)(i * XScale), this.Height);
                             // The number sits left of its tick, 12 px back or 14 from two digits
                             // on. It is 12 px above mid-height, clamped at 0.
-                            g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 14 : 12)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
+                            g.DrawString(displayMark.ToString(), labelFont, labelBrush, (float)(i * XScale - (displayMark > 9 ? 14 : 12)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                             displayMark++;
                         }
                         else if (((i * 2) % resolution) == 0)
@@ -199,7 +199,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 0.254) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 1, (float)(i * XScale), this.Height);
-                                g.DrawString((displayMark * 10).ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark >= 1 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
+                                g.DrawString((displayMark * 10).ToString(), labelFont, labelBrush, (float)(i * XScale - (displayMark >= 1 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                                 displayMark++;
                             }
                             // A separate if: a labelled position also gets the short tick.
@@ -213,7 +213,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 1, (float)(i * XScale), this.Height);
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
+                                g.DrawString(displayMark.ToString(), labelFont, labelBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 5.08) <= 0.1)
@@ -226,7 +226,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 1, (float)(i * XScale), this.Height);
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
+                                g.DrawString(displayMark.ToString(), labelFont, labelBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 12.7) <= 0.1)
@@ -239,7 +239,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, (float)(i * XScale), this.Height - this.Height / 1, (float)(i * XScale), this.Height);
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
+                                g.DrawString(displayMark.ToString(), labelFont, labelBrush, (float)(i * XScale - (displayMark > 9 ? 15 : 11)), (this.Height / 2 - 12) > 0 ? (this.Height / 2 - 12) : 0, labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 25.4) <= 0.1)
@@ -250,7 +250,7 @@ namespace XGWinFormControlLib
                     }
                 }
                 myPen2.Dispose();
-                myThickNewBrush.Dispose();           
+                labelBrush.Dispose();           
                 labelFont.Dispose();
                 labelFormat.Dispose();
                 g.Dispose();

@@ -133,7 +133,7 @@ namespace XGWinFormControlLib
 
                 Pen myPen2 = new Pen(ControlPaint.Dark(mainColor));
 
-                SolidBrush myThickNewBrush = new SolidBrush(ControlPaint.Dark(mainColor));
+                SolidBrush labelBrush = new SolidBrush(ControlPaint.Dark(mainColor));
                 // One font and format serve every label of this rebuild.
                 Font labelFont = new Font(FontFamily.GenericSerif, 8, FontStyle.Bold);
                 StringFormat labelFormat = new StringFormat();
@@ -155,7 +155,7 @@ namespace XGWinFormControlLib
                             g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
                             // The label sits 12 px above its tick, near the middle, and is clamped
                             // to x = 0 on narrow rulers.
-                            g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
+                            g.DrawString(displayMark.ToString(), labelFont, labelBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                             displayMark++;
                         }
                         else if (((i * 2) % resolution) == 0)
@@ -192,7 +192,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 0.254) <= 0.1)
                             {
                                 g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
-                                g.DrawString((displayMark * 10).ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
+                                g.DrawString((displayMark * 10).ToString(), labelFont, labelBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             // A separate if, not else: a labelled position gets the short tick as
@@ -207,7 +207,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
+                                g.DrawString(displayMark.ToString(), labelFont, labelBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 5.08) <= 0.1)
@@ -220,7 +220,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
+                                g.DrawString(displayMark.ToString(), labelFont, labelBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 12.7) <= 0.1)
@@ -233,7 +233,7 @@ namespace XGWinFormControlLib
                             if (i % (resolution / 2.54) <= 0.1)
                             {
                                 g.DrawLine(myPen2, this.Width - this.Width / 1, (float)(i * YScale), this.Width, (float)(i * YScale));
-                                g.DrawString(displayMark.ToString(), labelFont, myThickNewBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
+                                g.DrawString(displayMark.ToString(), labelFont, labelBrush, (this.Width / 2 - 12) > 0 ? (this.Width / 2 - 12) : 0, (float)(i * YScale - 12), labelFormat);
                                 displayMark++;
                             }
                             if (i % (resolution / 25.4) <= 0.1)
@@ -244,7 +244,7 @@ namespace XGWinFormControlLib
                     }
                 }
                 myPen2.Dispose();
-                myThickNewBrush.Dispose();           
+                labelBrush.Dispose();           
                 labelFont.Dispose();
                 labelFormat.Dispose();
                 g.Dispose();
